@@ -1,0 +1,71 @@
+using System;
+using Velsavo.Enapi.Models;
+
+namespace Velsavo.Enapi.QueryObjects
+{
+    /// <summary>
+    /// Represents a class for querying the Enapi for the supression timer.
+    /// </summary>
+    internal class GetEnapiSupressionTimer : AbstractEnapiQueryObject
+    {
+        /// <summary>
+        /// Gets or sets the supression timer.
+        /// </summary>
+        public Byte SupressionTimer { get; protected set; }
+
+        /// <summary>
+        /// Generates the request byte array to be sent to the Enapi.
+        /// </summary>
+        /// <returns>Returns an array of bytes to be sent to the Enapi.</returns>
+        internal override Byte[] GenerateRequest(Byte version)
+        {
+            // Two-byte request made of the command and a length that counts both bytes.
+            return new Byte[] { (Byte)EnapiCommand.ENAPI_MESSAGE_SUPRESSION_TIMER, (Byte)(3 - 1) };
+        }
+
+        /// <summary>
+        /// Processes an array of bytes that was sent by the Enapi.
+        /// </summary>
+        /// <param name="dataBytes">The bytes to process.</param>
+        /// <param name="dataBytesOffset">The offset of where the actual data is.</param>
+        /// <returns>Returns how many bytes was processed.</returns>
+        internal override Int32 ProcessResponse(Byte version, Byte[] dataBytes, Int32 dataBytesOffset)
+        {
+            // The reply is three bytes, with the timer value as the only payload byte.
+            ValidateResponseData(dataBytes, dataBytesOffset, EnapiCommand.ENAPI_MESSAGE_SUPRESSION_TIMER, 3);
+
+            // The raw byte is stored unscaled, so the range is 0 to 255 in whatever unit the
+            // module uses.
+            SupressionTimer = dataBytes[dataBytesOffset + 2];
+            return 3;
+        }
+    }
+
+    /// <summary>
+    /// Represents a class for setting the Enapi supression timer.
+    /// </summary>
+    internal class SetEnapiSupressionTimer : GetEnapiSupressionTimer
+    {
+        /// <summary>
+        /// Instantiates a new object.
+        /// </summary>
+        /// <param name="supressionTimer">The supression timer to set.</param>
+        internal SetEnapiSupressionTimer(Byte supressionTimer)
+        {
+            // The inherited property holds the value to send, and the reply parser overwrites it
+            // with the value the module echoes back.
+            SupressionTimer = supressionTimer;
+        }
+
+        /// <summary>
+        /// Generates the request byte array to be sent to the Enapi.
+        /// </summary>
+        /// <returns>Returns an array of bytes to be sent to the Enapi.</returns>
+        internal override Byte[] GenerateRequest(Byte version)
+        {
+            // The command byte is written as a literal. Length 3 covers the command, the length
+            // and the single timer byte.
+            return new Byte[] { (Byte)28, (Byte)3, SupressionTimer };
+        }
+    }
+}

@@ -1,0 +1,30 @@
+namespace Velsavo.Mbus.Models.Datarecords
+{
+	public class MbusManufactureSpecific8BitIntegerDatarecord
+	{
+		/// <summary>
+		/// The variants differ only in their DIB bytes, so one VIB value is shared across the
+		/// subunits.
+		/// </summary>
+		public class Default : AbstractMbus8BitIntegerDatarecord
+		{
+			public static byte[] DIB_BYTES = new byte[] { 0x01 };
+			public static byte[] VIB_BYTES = new byte[] { 0xFD, 0x67 };
+		}
+
+		public class Subunit1 : AbstractMbus8BitIntegerDatarecord
+		{
+			/// <summary>
+			/// Longer DIBs carry extension bytes that identify the subunit.
+			/// </summary>
+			public static byte[] DIB_BYTES = new byte[] { 0x81, 0x40 };
+			public static byte[] VIB_BYTES = new byte[] { 0xFD, 0x67 };
+		}
+
+		public class Subunit2 : AbstractMbus8BitIntegerDatarecord
+		{
+			public static byte[] DIB_BYTES = new byte[] { 0x81, 0x80, 0x40 };
+			public static byte[] VIB_BYTES = new byte[] { 0xFD, 0x67 };
+		}
+	}
+}
