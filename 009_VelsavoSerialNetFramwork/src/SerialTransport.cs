@@ -57,6 +57,9 @@ namespace Velsavo.Serial.NetFramwork {
             Port.DataReceived += SerialTransport_DataReceived;
             try {
                 Port.Open();
+                // Mono never raises DataReceived, so there a background loop hands on what arrives.
+                if (Type.GetType("Mono.Runtime") != null)
+                    new Thread(MonoReadLoop) { IsBackground = true, Name = "SerialTransport " + name }.Start(Port);
             } catch (Exception e) {
                 Logger.Warn("Failed opening port", e);
                 // The handler is detached before the reference is dropped, so a port that failed
@@ -106,10 +109,21 @@ namespace Velsavo.Serial.NetFramwork {
                 byte[] data = new byte[count];
                 Port.Read(data, 0, count);
                 tempStream.Write(data, 0, count);
-                Task.Yield();
             }
             ReceivedTransportData(tempStream.ToArray());
             ReadPortData.Release();
+        }
+
+        private void MonoReadLoop(object state) {
+            var port = (SerialPort)state;
+            try {
+                while (port == Port && port.IsOpen) {
+                    if (port.BytesToRead > 0) SerialTransport_DataReceived(port, null);
+                    else Thread.Sleep(5);
+                }
+            } catch (Exception e) {
+                Logger.Debug("Serial read loop ended", e);
+            }
         }
     }
 }
