@@ -1,5 +1,20 @@
 namespace Velsavo.Enapi
 {
+    /// <summary>
+    /// Sizes used when reading and writing ENAPI command headers.
+    /// </summary>
+    public static class EnapiConstants
+    {
+        /// <summary>
+        /// Bytes in an 8-bit length field.
+        /// </summary>
+        public const uint LengthFieldSizeInBytes8Bit = 1;
+        /// <summary>
+        /// Bytes in a 16-bit length field.
+        /// </summary>
+        public const uint LengthFieldSizeInBytes16Bit = 2;
+    }
+
     public enum EnapiDongleCommand : byte
     {
         CMD_AVAILABLE = 1, // returns ACK or NACK

@@ -118,14 +118,15 @@ namespace MQTTnet.Client
         public async Task DisconnectAsync()
         {
             CancellationTokenSource cts = connection;
-            if (cts == null) return;
+            // Taken over first, so the read loop seeing the server hang up does not report it instead.
+            if (cts == null || Interlocked.CompareExchange(ref connection, null, cts) != cts) return;
             try
             {
-                await SendAsync(new byte[] { Disconnect << 4, 0 }).ConfigureAwait(false);
+                await WriteAsync(new byte[] { Disconnect << 4, 0 }).ConfigureAwait(false);
             }
             finally
             {
-                await CloseAsync(cts, "Client disconnected", null).ConfigureAwait(false);
+                await TeardownAsync(cts, "Client disconnected", null).ConfigureAwait(false);
             }
         }
 
@@ -409,7 +410,11 @@ namespace MQTTnet.Client
         private async Task CloseAsync(CancellationTokenSource cts, string reason, Exception error)
         {
             if (Interlocked.CompareExchange(ref connection, null, cts) != cts) return;
+            await TeardownAsync(cts, reason, error).ConfigureAwait(false);
+        }
 
+        private async Task TeardownAsync(CancellationTokenSource cts, string reason, Exception error)
+        {
             bool wasConnected = connected;
             connected = false;
             cts.Cancel();
@@ -454,8 +459,13 @@ namespace MQTTnet.Client
 
         private async Task SendAsync(byte[] packet)
         {
+            if (connection == null) throw new InvalidOperationException("The MQTT client is not connected.");
+            await WriteAsync(packet).ConfigureAwait(false);
+        }
+
+        private async Task WriteAsync(byte[] packet)
+        {
             Stream output = stream;
-            if (connection == null || output == null) throw new InvalidOperationException("The MQTT client is not connected.");
             await writeLock.WaitAsync().ConfigureAwait(false);
             try
             {

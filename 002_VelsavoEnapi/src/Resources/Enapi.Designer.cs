@@ -69,6 +69,24 @@ namespace Velsavo.Enapi.Resources {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Changed password level ({0}) does NOT match requested password level ({1})!.
+        /// </summary>
+        internal static string ChangedPasswordLevelMismatch {
+            get {
+                return ResourceManager.GetString("ChangedPasswordLevelMismatch", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Changed password ({0}) does NOT match requested new password ({1})!.
+        /// </summary>
+        internal static string ChangedPasswordMismatch {
+            get {
+                return ResourceManager.GetString("ChangedPasswordMismatch", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to The received command is not supported by the receiver/requested command is not supported by the device..
         /// </summary>
         internal static string CommandNotSupportedException {
@@ -335,6 +353,15 @@ namespace Velsavo.Enapi.Resources {
         internal static string PasswordRequiredForAccessGroupException {
             get {
                 return ResourceManager.GetString("PasswordRequiredForAccessGroupException", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to {0} requires a password with access level {1}!.
+        /// </summary>
+        internal static string RequiredPasswordWithAccessLevelException {
+            get {
+                return ResourceManager.GetString("RequiredPasswordWithAccessLevelException", resourceCulture);
             }
         }
         

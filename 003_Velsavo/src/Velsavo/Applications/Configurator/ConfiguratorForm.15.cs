@@ -427,6 +427,7 @@ namespace Velsavo.Applications.Configurator
                 }
             }
 
+#if false // manual-meter match from another version: ConfigRepeaterTabManualMeters, ManualMeterTableEntity, ManualMeterFields and EnapiManualMetersAccessGroup exist nowhere
             // Let's try to find information about matching (manual) meter
             const string columnNameId = "ID";
             // Single quotes are doubled so the ID stays inside the DataTable expression string;
@@ -518,6 +519,7 @@ namespace Velsavo.Applications.Configurator
                     }));
                 }
             }
+#endif
 
             // Do we also want to log to a text-file (in structured file format)?
             if (FileLoggerEnabled && !String.IsNullOrEmpty(this.FileToLog))

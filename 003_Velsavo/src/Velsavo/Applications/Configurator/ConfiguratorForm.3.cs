@@ -48,18 +48,6 @@ namespace Velsavo.Applications.Configurator
 
 		#endregion
 
-		#region Delegate Event Handlers
-
-		/// <summary>
-		/// Keeping the delegate in a field gives one fixed instance. Removing it later with -= only
-		/// matches if it is this same instance, so a handler can be detached while a checkbox is
-		/// set from code and then attached again.
-		/// </summary>
-		private EventHandler eventHandlerConfigRepeaterStartTimeCheckedChanged;
-		private EventHandler eventHandlerConfigRepeaterModemUploadTimeCheckedChanged;
-
-		#endregion
-
 		#region Constructors
 
 		/// <summary>

@@ -1,16 +1,12 @@
 using System.Windows.Forms;
 using System.IO.Ports;
-using Velsavo.Communication;
-using Velsavo.Utility;
-using Velsavo.Communication.UART;
-using Velsavo.Communication.UART.Protocol.VelsavoRepeater;
-using Velsavo.UX.Common;
 using System.ComponentModel;
 
 namespace Velsavo.Applications.Configurator
 {
     enum GalveZaUxMode
     {
+        UxNone,
         Disconnected,
         RepeaterConnecting,
         RepeaterConnected,
