@@ -23,7 +23,7 @@ namespace Velsavo.Enapi
         }
 
         /// <summary>
-        /// The loop ends on success, or rethrows once nbrOfRetriesLeft drops below 1. Any other
+        /// The loop ends on success, or rethrows once the retries are used up. Any other
         /// exception passes straight through.
         /// </summary>
         protected override async Task QueryDataObjects(AbstractEnapiQueryObject[] queryObjects, int? timeoutMillis = default(int?))
@@ -45,7 +45,7 @@ namespace Velsavo.Enapi
 
                     Logger.Warn(string.Format("NOT_SUPPORTED received with {0} retries left...", nbrOfRetriesLeft), ex);
 
-                    if (nbrOfRetriesLeft < 1)
+                    if (nbrOfRetriesLeft < 0)
                     {
                         Logger.Info("No more attempts left -- we failed");
                         // Using throw ex resets the stack trace to this line.

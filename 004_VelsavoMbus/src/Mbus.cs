@@ -548,11 +548,12 @@ namespace Velsavo.Mbus
                 if (transportHeader != null)
                 {
                     // Any bytes after the stated packet length are dropped when the record data is
-                    // copied out.
+                    // copied out. The length byte is not counted in PacketLength but is in the link
+                    // header's size, hence the + 1.
                     byte[] encryptedBytes = new byte[packetBytes.Length - (offset + linkHeader.HeaderSize + transportHeader.HeaderSize)];
                     Array.Copy(packetBytes, offset + linkHeader.HeaderSize + transportHeader.HeaderSize, encryptedBytes, 0, encryptedBytes.Length);
 
-                    dataRecordBytes = new byte[linkHeader.PacketLength - linkHeader.HeaderSize - transportHeader.HeaderSize];
+                    dataRecordBytes = new byte[linkHeader.PacketLength + 1 - linkHeader.HeaderSize - transportHeader.HeaderSize];
                     Array.Copy(encryptedBytes, 0, dataRecordBytes, 0, dataRecordBytes.Length);
                 }
 

@@ -203,7 +203,7 @@ namespace Velsavo.Mbus
       var firstByte = Convert.ToByte(bytes[bytesOffset]);
 
       // Long header?
-      if (firstByte == MbusLongTransportHeader.NWK_LONG)
+      if (firstByte == MbusLongTransportHeader.NWK_LONG || firstByte == MbusLongTransportHeader.NWK_LONG_E5)
         finalHeader = new MbusLongTransportHeader();
       else
         finalHeader = new MbusTransportHeader();
@@ -213,6 +213,7 @@ namespace Velsavo.Mbus
       switch (firstByte)
       {
         // Long header
+        case MbusLongTransportHeader.NWK_SHORT:
         case MbusLongTransportHeader.NWK_LONG:
         case MbusLongTransportHeader.NWK_LONG_E5:
           {
@@ -294,9 +295,8 @@ namespace Velsavo.Mbus
 
           headerBytesOffset.WriteByte(Convert.ToByte(header.AccessNumber));
           headerBytesOffset.WriteByte(Convert.ToByte(header.Status));
-          // The configuration is written big-endian here, while DecodeTransportHeader reads it
-          // little-endian.
-          byte[] shortBytes = header.Configuration.UnsignedShortToBytes(bigEndian: true);
+          // The configuration is written little-endian, as DecodeTransportHeader reads it.
+          byte[] shortBytes = header.Configuration.UnsignedShortToBytes(bigEndian: false);
           headerBytesOffset.Write(shortBytes, 0, shortBytes.Length);
           break;
 
@@ -925,11 +925,11 @@ namespace Velsavo.Mbus
       var totalOnTime = allDataRecords?.TryFindRecord<MbusTotalOperatingTimeDatarecord>();
       if (totalOnTime is not null) totalOperatingTimeDays = totalOnTime.Days;
 
-      var meterObject = new MbusVocSensor(linkHeader, transportHeader)
+      var meterObject = new MbusVOCSensor(linkHeader, transportHeader)
       {
         Temperature = temperature.Temperature,
         Humidity = humidity.RelativeHumidity,
-        Voc = voc.Value,
+        VOC = voc.Value,
         OnTimeDays = onTimeDays,
         TotalOperatingTimeDays = totalOperatingTimeDays,
       };
@@ -988,6 +988,7 @@ namespace Velsavo.Mbus
       switch (version)
       {
         case 0x04:
+          {
           Logger.Info("A nice MBUS master!?");
           var busCurrent = allDataRecords?.TryFindRecord<MbusBusCurrentDatarecord>();
           var errorMessage = allDataRecords?.TryFindRecord<MbusErrorMessage8BitIntegerDatarecord>();
@@ -1013,6 +1014,7 @@ namespace Velsavo.Mbus
           };
 
           return lima2BaseMeterObject;
+          }
 
         case 0x0A:
           {

@@ -148,7 +148,7 @@ namespace Velsavo.Mbus
                         if (connected)
                         {
                             // Attempt to map the delegate for the event for reveived serial data
-                            this.Transport.ReceivedTransportData += Transport_ReceivedTransportData;
+                            this.Transport.OnReceivedTransportData += Transport_ReceivedTransportData;
 
                             this.Connected = true;
                         }
@@ -173,7 +173,7 @@ namespace Velsavo.Mbus
                     if (connected)
                     {
                         // Attempt to map the delegate for the event for reveived serial data
-                        this.Transport.ReceivedTransportData += Transport_ReceivedTransportData;
+                        this.Transport.OnReceivedTransportData += Transport_ReceivedTransportData;
 
                         this.Connected = true;
                     }
@@ -393,7 +393,7 @@ namespace Velsavo.Mbus
             {
                 // Copy link information into a separate structure we're gonna pass along in the event too
                 DeviceType = packetTransportHeader.DeviceType,
-                IdentificationNumber = packetTransportHeader.IdentNo,
+                IdentificationNumber = packetTransportHeader.IdentificationNumber,
                 ManufacturerCode = packetTransportHeader.ManufacturerCode,
                 Version = packetTransportHeader.Version
             };

@@ -3,6 +3,8 @@ using System.Threading.Tasks;
 using Velsavo.Dongle.Resources;
 using Velsavo.Enapi;
 using Velsavo.Enapi.Models;
+using Velsavo.Enapi.QueryObjects;
+using Velsavo.Mbus;
 using Velsavo.Mbus.Models;
 using Velsavo.Serial;
 using log4net;
@@ -19,7 +21,7 @@ namespace Velsavo.Dongle
     /// Finds the receiver on a serial port, sets its UART output mode, retries acknowledged
     /// commands and turns received packets into data events carrying signal details.
     /// </summary>
-    public class EnapiDongleCommunicator : AbstractEnapiCommunicator
+    public class EnapiDongleCommunicator : AbstractEnapiSerialCommunicator
     {
         private static readonly ILog Logger
          = LogManager.GetLogger(typeof(EnapiDongleCommunicator));
@@ -30,24 +32,16 @@ namespace Velsavo.Dongle
         public event EventHandler<EnapiDongleConnectedEventArgs>                OnConnectedEvent;
 
 
-        internal DongleProtocol                                             Protocol                    { get; private set; }
-        private AbstractSerialTransport                                     Transport                   { get; set; }
-        private SerialConfiguration                                         SerialConfig                { get; set; }
-        public EnapiVersion                                                 DongleVersion               { get; set; }
         public EnapiUartOutputMode                                          UartOutputMode                 { get; private set; }
-        
-        public Boolean                                                      Connected                   { get; private set; }
 
-        public EnapiDongleCommunicator(AbstractSerialTransport transport)
+        /// <summary>
+        /// Wraps queries to a remote device in the wM-Bus packet that the dongle sends by radio.
+        /// </summary>
+        private readonly WmbusPacketizer                                    WmbusPacketizer             = new WmbusPacketizer();
+
+        public EnapiDongleCommunicator(AbstractSerialTransport transport) : base(transport)
         {
-            this.Transport = transport;
-            
-            this.Protocol = new DongleProtocol(transport);      
-            this.Protocol.OnReceivedDataEvent += Protocol_OnReceivedDataEvent;
-
-            this.EnapiPacketizer.OnReceivedDataPacketEvent += EnapiPacketizer_OnReceivedDataPacketEvent;
-
-            Connected = false;
+            this.EnapiPacketizer.OnReceivedPacketEvent += EnapiPacketizer_OnReceivedDataPacketEvent;
 
             // Protocol packets arrive via Protocol, then EnapiPacketizer, then
             // EnapiPacketizer_OnReceivedDataPacketEvent.
@@ -59,93 +53,22 @@ namespace Velsavo.Dongle
         /// Connects to the given port or, with AUTO_DETECT, probes each port in turn; throws when
         /// no receiver answers, so false is never returned.
         /// </summary>
-        public async Task<bool> Connect(SerialConfiguration config)
+        public override async Task<bool> Connect(SerialConfiguration config)
         {
 
             Logger.Info($"Connecting... {config}");
 
-            if (config.PortName.Equals(SerialConfiguration.AUTO_DETECT))
+            try
             {
-                Logger.Info("Auto-detecting... ");
-
-                var availableComPorts = await Transport.GetAllPortNames();
-                
-                Logger.Info($"Found {availableComPorts.Length} available serial ports");
-
-                
-                foreach (string portName in availableComPorts)
-                {
-                    Logger.Info($"Attempting port: {portName}");
-                    // The caller's config object is overwritten with each tried port; after
-                    // success it holds the working port name.
-                    config.PortName = portName;  
-
-                    try {
-
-                        if (await Protocol.Connect(config))
-                        {
-                            // An open port is not enough: the receiver must answer within the ack
-                            // timeout, otherwise the port is closed and the next one is tried.
-                            if(await this.IsAvailable(QUERY_AWAIT_ACK_TIMEOUT_MILLIS)) {
-                                Connected = true;
-                                SerialConfig = config;
-
-                                break;
-                            } else {
-                                throw new Exception("Port NOT available");
-                            }
-                        }
-                        
-                    }
-                    catch (Exception ex) {
-                        Logger.Warn("Failed opening port", ex);
-
-                        // Only close the protocol if it was opened, because the exception may come
-                        // from opening itself.
-                        if(Protocol.Connected)
-                        {
-                            Logger.Info("Auto-disconnect/cleanup protocol");
-                            await Protocol.Disconnect();
-                        }
-
-                    }
-                }
-
-            } else {
-                
-                Logger.Info("Attempt to connect to specified config... ");
-                try
-                {
-
-                    if (await Protocol.Connect(config))
-                    {
-                        if(await this.IsAvailable(QUERY_AWAIT_ACK_TIMEOUT_MILLIS)) {
-                            SerialConfig = config;
-
-                            Connected = true;
-                        }  else {
-                            throw new Exception("Port NOT available");
-                        }
-
-                    }
-                    
-                }
-                catch (Exception ex) {
-                    Logger.Warn("Failed opening port", ex);
-
-                    if(Protocol.Connected)
-                    {
-                        Logger.Info("Auto-disconnect/cleanup protocol");
-                        await Protocol.Disconnect();
-                    }
-
-                }
+                await base.Connect(config);
+            }
+            catch (Exception ex) {
+                Logger.Warn("Failed opening port", ex);
             }
 
             if(Connected) 
             {
                 Logger.Info($"Great success using config: {config}");
-                this.DongleVersion = await this.GetVersion(QUERY_AWAIT_ACK_TIMEOUT_MILLIS);
 
                 // Starting value kept if reading the mode fails, so packet parsing still has a
                 // known layout.
@@ -180,53 +103,59 @@ namespace Velsavo.Dongle
             return Connected;
         }
 
-        public async Task<Boolean> Disconnect()
-        {
-            Logger.Info("Disconnecting...");
-            try
-            {
-                await Transport.CleanupTransport();
-
-                Connected = false;
-                SerialConfig = null;
-
-                return true;
-
-            }
-            catch (Exception ex)
-            {
-                Logger.Warn("Failed closing port", ex);
-
-            }
-
-            return false;
-        }
-        
         public override void Dispose()
         {
+            base.Dispose();
             this.OnConnectedEvent = null;
         }
 
-        protected override async Task SendQueryDataObjects(string identificationNumber, byte[] payloadBytes,  byte[] keyBytes = null)
+        /// <summary>
+        /// Availability is one version query: the retries set in the constructor are for radio
+        /// queries and would keep each silent port busy for 20 seconds.
+        /// </summary>
+        public override async Task<bool> IsAvailable(int timeout)
         {
-            byte[] dataPacket = this.EnapiPacketizer.GenerateRawMbusDataPacket(identificationNumber, payloadBytes, keyBytes); 
-
-            await SendEnapiPacket(dataPacket);
+            int nbrOfRetries = this.NbrOfRetries;
+            this.NbrOfRetries = 0;
+            try {
+                return await base.IsAvailable(timeout);
+            } finally {
+                this.NbrOfRetries = nbrOfRetries;
+            }
         }
 
         /// <summary>
-        /// Sends one packet; meter read commands must be acknowledged and are retried, anything
-        /// else is sent once.
+        /// Queries to the dongle itself (no IdentificationNumber) go as they are; queries to a
+        /// remote device are wrapped in the wM-Bus packet that the dongle sends by radio.
         /// </summary>
-        protected override async Task SendEnapiPacket(byte[] enapiPacketBytes)
+        protected override byte[] GenerateQueryDataObjectsPacket(AbstractEnapiQueryObject[] queryObjects)
+        {
+            if (String.IsNullOrEmpty(this.IdentificationNumber))
+            {
+                return base.GenerateQueryDataObjectsPacket(queryObjects);
+            }
+
+            byte[] payloadBytes = this.EnapiPacketizer.GenerateQueryObjectsPayload(this.Version, this.IdentificationNumber, queryObjects);
+            byte[] keyBytes = this.EncryptionKeyBytes;
+
+            byte[] dataPacket = this.EnapiPacketizer.GenerateRawMbusDataPacket(this.WmbusPacketizer.GenerateSendUserDataPacket(this.IdentificationNumber, payloadBytes, keyBytes), keyBytes); 
+
+            return dataPacket;
+        }
+
+        /// <summary>
+        /// Sends one packet; raw wM-Bus packets (sent on by radio) must be acknowledged and are
+        /// retried, anything else is sent once.
+        /// </summary>
+        protected override async Task<bool> SendQueryDataObjectsPacket(byte[] enapiPacketBytes)
         {
             if (enapiPacketBytes != null && enapiPacketBytes.Length > 0)
             {
                 // The first packet byte is the command code; null or empty packets are silently
                 // ignored.
-                EnapiCommand command = (EnapiCommand)enapiPacketBytes[0];
+                EnapiBaseCommand command = (EnapiBaseCommand)enapiPacketBytes[0];
                 bool awaitAck = false;
-                if(command == EnapiCommand.ReadWmbusMeter || command == EnapiCommand.ReadWmbusMeterBySerialNumber) {
+                if(command == EnapiBaseCommand.RAW_MBUS) {
                     awaitAck = true;
                 }
 
@@ -268,21 +197,35 @@ namespace Velsavo.Dongle
                     throw new Exception(Resources.Dongle.FailedQueryingDongle);
             }
             }
-            
+
+            return true;
         }
 
         /// <summary>
-        /// Passes the packet to the packetizer, then reads the trailing bytes after the frame,
-        /// whose layout depends on UartOutputMode, and raises the data event.
+        /// Passes a reply to our query to the packetizer; any other data packet gets the trailing
+        /// bytes after the frame, whose layout depends on UartOutputMode, read and raised as data.
         /// </summary>
-        private void EnapiPacketizer_OnReceivedDataPacketEvent(object sender, Enapi.EnapiPacketizerReceivedDataPacketEventArgs e)
+        private void EnapiPacketizer_OnReceivedDataPacketEvent(object sender, Enapi.EnapiPacketizerReceivedPacketEventArgs e)
         {
-            var packetBytes = e.PacketBytes;
-            var linkHeader = e.LinkHeader;
-            var transportHeader = e.TransportHeader;
-            var payloadBytes = e.PayloadBytes;
+            // Only data packets carry a received telegram; the base class handles the others.
+            if (e.Command.TryGetCommandByteAsEnum<EnapiBaseCommand>() != EnapiBaseCommand.ENAPI_DATA)
+            {
+                return;
+            }
 
-            this.EnapiPacketizer.ProcessQueryObjectPayloadResponse(linkHeader, transportHeader, payloadBytes, packetBytes);
+            var packetBytes = e.PacketBytes;
+            // The telegram starts at the packet's length byte, which stands in for its L-field.
+            var linkHeader = MbusHelper.DecodeLinkHeader(packetBytes, 1);
+            var transportHeader = MbusHelper.DecodeTransportHeader(packetBytes, 1 + linkHeader.HeaderSize);
+            // The payload runs from after both headers to the packet length; the trailer follows.
+            var payloadOffset = 1 + linkHeader.HeaderSize + (transportHeader?.HeaderSize ?? 0);
+            var payloadBytes = new byte[Math.Max(0, (int)linkHeader.PacketLength - (int)payloadOffset)];
+            System.Array.Copy(packetBytes, payloadOffset, payloadBytes, 0, payloadBytes.Length);
+
+            if (this.EnapiPacketizer.ProcessQueryObjectsPayloadResponse(this.Version, linkHeader.IdentificationNumber, payloadBytes, packetBytes))
+            {
+                return;
+            }
             
             // extract extra bytes following packet bytes
             int extraStartIndex = 0;
@@ -291,10 +234,10 @@ namespace Velsavo.Dongle
                 case EnapiUartOutputMode.WaveUartMode:
                     // In the older modes the trailer starts one byte earlier than in extended
                     // mode.
-                    extraStartIndex = linkHeader.PacketLength - 1;
+                    extraStartIndex = (int)linkHeader.PacketLength - 1;
                     break;
                 case EnapiUartOutputMode.ExtendedOutput:
-                    extraStartIndex = linkHeader.PacketLength;
+                    extraStartIndex = (int)linkHeader.PacketLength;
                     break;
                 default:
                     Logger.Warn($"UNEXPECTED UART OUTPUT FORMAT: {UartOutputMode}");
@@ -395,11 +338,6 @@ namespace Velsavo.Dongle
             }
         }
 
-        private void Protocol_OnReceivedDataEvent(object sender, DongleReceivedDataEventArgs e)
-        {
-            this.EnapiPacketizer.ProcessReceivedPacket(e.DataBytes);
-        }
-
         public override string ToString()
         {
             string str = String.Format("{0} ", Resources.Dongle.DongleWithConfig);
@@ -412,8 +350,8 @@ namespace Velsavo.Dongle
             
             str += $", {Resources.Dongle.Version}: ";
             
-            if(this.DongleVersion != null) {
-                str += $"{this.DongleVersion}";
+            if(this.Version != null) {
+                str += $"{this.Version}";
             } else {
                 str += $"{Resources.Dongle.NotAvailable}";
             }

@@ -13,7 +13,7 @@ namespace Velsavo.Enapi.Exceptions
         public EnapiCommand Command { get; private set; }
 
         public AbstractEnapiCommandException(EnapiCommand command, string message = null)
-            : base(message ?? string.Format(Enapi.EnapiCommandException, command))
+            : base(message ?? string.Format(Resources.Enapi.EnapiCommandException, command))
         {
             this.Command = command;
         }

@@ -8,7 +8,7 @@ namespace Velsavo.Enapi.Exceptions
     /// </summary>
     public class EnapiCommandDoFactoryResetException : AbstractEnapiCommandException
     {
-        public EnapiCommandDoFactoryResetException(EnapiCommand command) : base(command, string.Format(Enapi.DoFactoryResetException, command))
+        public EnapiCommandDoFactoryResetException(EnapiCommand command) : base(command, string.Format(Resources.Enapi.DoFactoryResetException, command))
         {
         }
     }

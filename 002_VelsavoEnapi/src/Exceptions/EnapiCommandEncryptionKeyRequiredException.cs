@@ -8,7 +8,7 @@ namespace Velsavo.Enapi.Exceptions
     /// </summary>
     public class EnapiCommandEncryptionKeyRequiredException : AbstractEnapiCommandException
     {
-        public EnapiCommandEncryptionKeyRequiredException(EnapiCommand command) : base(command, string.Format(Enapi.EncryptionKeyRequiredException, command))
+        public EnapiCommandEncryptionKeyRequiredException(EnapiCommand command) : base(command, string.Format(Resources.Enapi.EncryptionKeyRequiredException, command))
         {
         }
     }

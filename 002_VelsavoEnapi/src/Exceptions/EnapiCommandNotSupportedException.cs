@@ -8,7 +8,7 @@ namespace Velsavo.Enapi.Exceptions
     /// </summary>
     public class EnapiCommandNotSupportedException : AbstractEnapiCommandException
     {
-        public EnapiCommandNotSupportedException(EnapiCommand command) : base(command, string.Format(Enapi.CommandNotSupportedException, command))
+        public EnapiCommandNotSupportedException(EnapiCommand command) : base(command, string.Format(Resources.Enapi.CommandNotSupportedException, command))
         {
         }
     }

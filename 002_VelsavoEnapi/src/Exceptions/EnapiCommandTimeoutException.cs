@@ -8,7 +8,7 @@ namespace Velsavo.Enapi.Exceptions
     /// </summary>
     public class EnapiCommandTimeoutException : AbstractEnapiCommandException
     {
-        public EnapiCommandTimeoutException(EnapiCommand command) : base(command, string.Format(Enapi.TimeoutWaitingForQueryResponse, command))
+        public EnapiCommandTimeoutException(EnapiCommand command) : base(command, string.Format(Resources.Enapi.TimeoutWaitingForQueryResponse, command))
         {
         }
     }

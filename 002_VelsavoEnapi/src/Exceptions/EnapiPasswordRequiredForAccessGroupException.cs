@@ -11,7 +11,7 @@ namespace Velsavo.Enapi.Exceptions
         public byte? RequiredAccessGroup { get; private set; }
 
         public EnapiPasswordRequiredForAccessGroupException(EnapiCommand command, byte? requiredAccessGroup = null)
-            : base(command, string.Format(Enapi.PasswordRequiredForAccessGroupException, command, requiredAccessGroup))
+            : base(command, string.Format(Resources.Enapi.PasswordRequiredForAccessGroupException, command, requiredAccessGroup))
         {
             this.RequiredAccessGroup = requiredAccessGroup;
         }

@@ -40,12 +40,12 @@ namespace Velsavo.Enapi.Models
 		{
 			if (dataBytes == null)
 			{
-				throw new Exception(Enapi.MissingDataPacket);
+				throw new Exception(Resources.Enapi.MissingDataPacket);
 			}
 
 			if (dataBytes.Length - dataBytesOffset < payloadLength)
 			{
-				throw new Exception(Enapi.DataPacketTooShort);
+				throw new Exception(Resources.Enapi.DataPacketTooShort);
 			}
 			EnapiDeviceTypeSuppressionTimer retVal = null;
 			if (payloadLength >= 3)

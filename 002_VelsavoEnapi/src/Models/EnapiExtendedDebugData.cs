@@ -8,7 +8,7 @@ namespace Velsavo.Enapi.Models
     public class EnapiExtendedDebugData
     {
         public enum DebugDataFormatType : byte {
-            ASCII = 0x01,
+            Ascii = 0x01,
             Hex = 0x02
         };
 

@@ -41,12 +41,12 @@ namespace Velsavo.Enapi.Models
 		{
 			if (dataBytes == null)
 			{
-				throw new Exception(Enapi.MissingDataPacket);
+				throw new Exception(Resources.Enapi.MissingDataPacket);
 			}
 
 			if (dataBytes.Length - dataBytesOffset < payloadLength && payloadLength < 3)
 			{
-				throw new Exception(Enapi.DataPacketTooShort);
+				throw new Exception(Resources.Enapi.DataPacketTooShort);
 			}
 
 			byte index = dataBytes[dataBytesOffset];

@@ -65,14 +65,16 @@ namespace Velsavo.Enapi.Models
 		{
 			if (dataBytes == null)
 			{
-				throw new Exception(Enapi.MissingDataPacket);
+				throw new Exception(Resources.Enapi.MissingDataPacket);
 			}
 
 			if (dataBytes.Length - dataBytesOffset < packetLength)
 			{
-				throw new Exception(Enapi.DataPacketTooShort);
+				throw new Exception(Resources.Enapi.DataPacketTooShort);
 			}
-			EnapiModbusMasterSetting retVal = null;
+			// The inverse of ToBytes: the index as two bytes in ByteHelper order.
+			byte index = Convert.ToByte(ByteHelper.BytesToUnsignedShort(dataBytes, dataBytesOffset));
+			EnapiModbusMasterSetting retVal = new EnapiModbusMasterSetting(null, index, REPEAT_MINUTES_DONT);
 			return retVal;
 		}
 

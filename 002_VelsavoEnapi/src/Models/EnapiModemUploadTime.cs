@@ -35,9 +35,9 @@ namespace Velsavo.Enapi.Models
         /// </summary>
         public static EnapiModemUploadTime CreateFromBytes(EnapiVersion version, byte[] dataBytes, uint payloadOffset, uint payloadLength)
         {
-            if (dataBytes == null) throw new Exception(Enapi.MissingDataPacket);
+            if (dataBytes == null) throw new Exception(Resources.Enapi.MissingDataPacket);
             // Rejects a payload that would run past the end of the buffer.
-            if (dataBytes.Length - payloadOffset < payloadLength) throw new Exception(Enapi.DataPacketTooShort);
+            if (dataBytes.Length - payloadOffset < payloadLength) throw new Exception(Resources.Enapi.DataPacketTooShort);
 
             bool invalidHeader = true;
 

@@ -80,8 +80,8 @@ namespace Velsavo.Enapi.Models
         /// </summary>
         public static EnapiSensorRoutingMeter CreateFromBytes(EnapiVersion version, byte[] dataBytes, uint dataBytesOffset, uint payloadLength)
         {
-            if (dataBytes == null) throw new Exception(Enapi.MissingDataPacket);
-            if (dataBytes.Length - dataBytesOffset < payloadLength) throw new Exception(Enapi.DataPacketTooShort);
+            if (dataBytes == null) throw new Exception(Resources.Enapi.MissingDataPacket);
+            if (dataBytes.Length - dataBytesOffset < payloadLength) throw new Exception(Resources.Enapi.DataPacketTooShort);
 
             EnapiSensorRoutingMeter ret = null;
 

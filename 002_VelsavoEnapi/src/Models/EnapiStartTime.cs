@@ -33,8 +33,8 @@ namespace Velsavo.Enapi.Models
         /// </summary>
         public static EnapiStartTime CreateFromBytes(EnapiVersion version, byte[] dataBytes, uint payloadOffset, uint payloadLength)
         {
-            if (dataBytes == null) throw new Exception(Enapi.MissingDataPacket);
-            if (dataBytes.Length - payloadOffset < payloadLength) throw new Exception(Enapi.DataPacketTooShort);
+            if (dataBytes == null) throw new Exception(Resources.Enapi.MissingDataPacket);
+            if (dataBytes.Length - payloadOffset < payloadLength) throw new Exception(Resources.Enapi.DataPacketTooShort);
 
             var obj = new EnapiStartTime();
             obj.StartTime = ByteHelper.BytesToUnsignedShort(dataBytes, payloadOffset, true);

@@ -24,19 +24,21 @@ namespace Velsavo.Enapi.QueryObjects
 
         internal GetEnapiAcceptedManufacturer(Byte index) : base(index) { }
 
-        internal override Byte[] GenerateRequest(Byte version)
+        internal override Byte[] GenerateRequest(EnapiVersion version)
         {
             Logger.Debug("Generating request for index : " + Index);
-            return new Byte[] { (Byte)EnapiCommand.ENAPI_MANUFACTURES_TO_ROUTE, 3, Index };
+            var stream = GenerateRequestMemoryStream(EnapiCommand.Create(EnapiBaseCommand.ENAPI_MANUFACTURES_TO_ROUTE, 1));
+            stream.WriteByte(Index);
+            return stream.ToArray();
         }
 
-        internal override Int32 ProcessResponse(Byte version, Byte[] dataBytes, Int32 dataBytesOffset)
+        internal override UInt32 ProcessResponse(EnapiVersion version, Byte[] dataBytes, UInt32 dataBytesOffset)
         {
-            ValidateResponseData(dataBytes, dataBytesOffset, EnapiCommand.ENAPI_MANUFACTURES_TO_ROUTE, 5);
+            var processedPacketLength = ValidateResponseData(dataBytes, dataBytesOffset, EnapiCommand.Create(EnapiBaseCommand.ENAPI_MANUFACTURES_TO_ROUTE), 3);
             // The two code bytes come right after the command, length and index bytes of the
             // reply.
             ManufacturerCode = MbusHelper.BytesToManufacturerCode(dataBytes, dataBytesOffset + 3);
-            return 5;
+            return processedPacketLength;
         }
     }
 
@@ -51,16 +53,10 @@ namespace Velsavo.Enapi.QueryObjects
             ManufacturerCode = manufacturerCode;
         }
 
-        internal override Byte[] GenerateRequest(Byte version)
+        internal override Byte[] GenerateRequest(EnapiVersion version)
         {
-            var stream = new MemoryStream();
-
-            // The command byte is written as a literal here rather than through EnapiCommand,
-            // unlike the query request.
-            stream.WriteByte((Byte)53);
-            // The length of 5 counts the command, length and index bytes plus the two manufacturer
-            // code bytes.
-            stream.WriteByte((Byte)5);
+            // The payload of 3 is the index byte plus the two manufacturer code bytes.
+            var stream = GenerateRequestMemoryStream(EnapiCommand.Create(EnapiBaseCommand.ENAPI_SET_MANUFACTURES_TO_ROUTE, 3));
             stream.WriteByte(Index);
 
             // If manufacturer code is not set, use the wildcard character for empty

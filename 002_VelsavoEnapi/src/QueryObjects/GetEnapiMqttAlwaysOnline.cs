@@ -17,11 +17,11 @@ namespace Velsavo.Enapi.QueryObjects
         /// Generates the request byte array to be sent to the Enapi.
         /// </summary>
         /// <returns>Returns an array of bytes to be sent to the Enapi.</returns>
-        internal override Byte[] GenerateRequest(Byte version)
+        internal override Byte[] GenerateRequest(EnapiVersion version)
         {
             // The length byte counts the whole request including itself, so a request with no
             // value is 2.
-            return new Byte[] { (Byte)EnapiCommand.ENAPI_MQTT_ALWAYS_ONLINE, (Byte)(3 - 1) };
+            return GenerateRequestMemoryStream(EnapiCommand.Create(EnapiBaseCommand.ENAPI_MQTT_ALWAYS_ONLINE)).ToArray();
         }
 
         /// <summary>
@@ -30,16 +30,16 @@ namespace Velsavo.Enapi.QueryObjects
         /// <param name="dataBytes">The bytes to process.</param>
         /// <param name="dataBytesOffset">The offset of where the actual data is.</param>
         /// <returns>Returns how many bytes was processed.</returns>
-        internal override Int32 ProcessResponse(Byte version, Byte[] dataBytes, Int32 dataBytesOffset)
+        internal override UInt32 ProcessResponse(EnapiVersion version, Byte[] dataBytes, UInt32 dataBytesOffset)
         {
 
             // The reply is three bytes: command, length and a single flag byte.
-            ValidateResponseData(dataBytes, dataBytesOffset, EnapiCommand.ENAPI_MQTT_ALWAYS_ONLINE, 3);
+            var processedPacketLength = ValidateResponseData(dataBytes, dataBytesOffset, EnapiCommand.Create(EnapiBaseCommand.ENAPI_MQTT_ALWAYS_ONLINE), 1);
 
             // Any non-zero flag byte reads as enabled.
             Enabled = Convert.ToBoolean(dataBytes[dataBytesOffset + 2]);
 
-            return 3;
+            return processedPacketLength;
         }
     }
 
@@ -63,11 +63,13 @@ namespace Velsavo.Enapi.QueryObjects
         /// Generates the request byte array to be sent to the Enapi.
         /// </summary>
         /// <returns>Returns an array of bytes to be sent to the Enapi.</returns>
-        internal override Byte[] GenerateRequest(Byte version)
+        internal override Byte[] GenerateRequest(EnapiVersion version)
         {
-            // The command byte is written as a literal. Length 3 covers command, length and the
-            // flag, where true is sent as 1 and false as 0.
-            return new Byte[] { (Byte)147, (Byte)3, Convert.ToByte(Enabled) };
+            // Length 3 covers command, length and the flag, where true is sent as 1 and false
+            // as 0.
+            var stream = GenerateRequestMemoryStream(EnapiCommand.Create(EnapiBaseCommand.ENAPI_SET_MQTT_ALWAYS_ONLINE, 1));
+            stream.WriteByte(Convert.ToByte(Enabled));
+            return stream.ToArray();
         }
     }
 }

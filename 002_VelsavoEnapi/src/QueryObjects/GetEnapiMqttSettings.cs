@@ -33,9 +33,9 @@ namespace Velsavo.Enapi.QueryObjects
         /// Generates the request byte array to be sent to the Enapi.
         /// </summary>
         /// <returns>Returns an array of bytes to be sent to the Enapi.</returns>
-        internal override Byte[] GenerateRequest(Byte version)
+        internal override Byte[] GenerateRequest(EnapiVersion version)
         {
-            return new Byte[] { (Byte)EnapiCommand.ENAPI_MQTT_SETTINGS, (Byte)(3 - 1) };
+            return GenerateRequestMemoryStream(EnapiCommand.Create(EnapiBaseCommand.ENAPI_MQTT_SETTINGS)).ToArray();
         }
 
         /// <summary>
@@ -44,15 +44,15 @@ namespace Velsavo.Enapi.QueryObjects
         /// <param name="dataBytes">The bytes to process.</param>
         /// <param name="dataBytesOffset">The offset of where the actual data is.</param>
         /// <returns>Returns how many bytes was processed.</returns>
-        internal override Int32 ProcessResponse(Byte version, Byte[] dataBytes, Int32 dataBytesOffset)
+        internal override UInt32 ProcessResponse(EnapiVersion version, Byte[] dataBytes, UInt32 dataBytesOffset)
         {
             // No fixed length is passed because the reply carries variable-length strings.
-            ValidateResponseData(dataBytes, dataBytesOffset, EnapiCommand.ENAPI_MQTT_SETTINGS);
+            ValidateResponseData(dataBytes, dataBytesOffset, EnapiCommand.Create(EnapiBaseCommand.ENAPI_MQTT_SETTINGS));
 
             // The text after the command and length bytes is split on NUL into at most four parts.
             // Everything after the third NUL, including any trailing NUL, stays in the fourth
             // part.
-            var values = Encoding.UTF8.GetString(dataBytes, dataBytesOffset + 2, dataBytes.Length - (dataBytesOffset + 2)).Split(new Char[] { (Char)0x00 }, 4);
+            var values = Encoding.UTF8.GetString(dataBytes, (Int32)dataBytesOffset + 2, dataBytes.Length - ((Int32)dataBytesOffset + 2)).Split(new Char[] { (Char)0x00 }, 4);
 
             // A reply with fewer than three NULs gives fewer than four parts and is rejected
             // below.
@@ -72,7 +72,7 @@ namespace Velsavo.Enapi.QueryObjects
                     index += value.Length + 1;
                 }
 
-                return index;
+                return Convert.ToUInt32(index);
             }
 
             throw new Exception(Resources.Enapi.MissingOrInvalidMqttSettingsResponseData);
@@ -103,13 +103,13 @@ namespace Velsavo.Enapi.QueryObjects
         /// Generates the request byte array to be sent to the Enapi.
         /// </summary>
         /// <returns>Returns an array of bytes to be sent to the Enapi.</returns>
-        internal override Byte[] GenerateRequest(Byte version)
+        internal override Byte[] GenerateRequest(EnapiVersion version)
         {
             // Layout is the command byte, a total length byte, then host, port, user and password,
             // each ending in NUL.
             var stream = new System.IO.MemoryStream();
 
-            stream.WriteByte((Byte)142);
+            stream.WriteByte((Byte)EnapiBaseCommand.ENAPI_SET_MQTT_SETTINGS);
 
             // Null or whitespace values become empty so the concatenation still emits all four
             // separators. Whitespace-only input is not sent as is.

@@ -18,10 +18,10 @@ namespace Velsavo.Enapi.QueryObjects
         /// Generates the request byte array to be sent to the Enapi.
         /// </summary>
         /// <returns>Returns an array of bytes to be sent to the Enapi.</returns>
-        internal override Byte[] GenerateRequest(Byte version)
+        internal override Byte[] GenerateRequest(EnapiVersion version)
         {
             // Two-byte request made of the command and a length that counts both bytes.
-            return new Byte[] { (Byte)EnapiCommand.ENAPI_USED_SENSOR_ROUTING_SLOTS, (Byte)(3 - 1) };
+            return GenerateRequestMemoryStream(EnapiCommand.Create(EnapiBaseCommand.ENAPI_USED_SENSOR_ROUTING_SLOTS)).ToArray();
         }
 
         /// <summary>
@@ -30,16 +30,16 @@ namespace Velsavo.Enapi.QueryObjects
         /// <param name="dataBytes">The bytes to process.</param>
         /// <param name="dataBytesOffset">The offset of where the actual data is.</param>
         /// <returns>Returns how many bytes was processed.</returns>
-        internal override Int32 ProcessResponse(Byte version, Byte[] dataBytes, Int32 dataBytesOffset)
+        internal override UInt32 ProcessResponse(EnapiVersion version, Byte[] dataBytes, UInt32 dataBytesOffset)
         {
             // The reply is four bytes, with the count held in the last two.
-            ValidateResponseData(dataBytes, dataBytesOffset, EnapiCommand.ENAPI_USED_SENSOR_ROUTING_SLOTS, 4);
+            var processedPacketLength = ValidateResponseData(dataBytes, dataBytesOffset, EnapiCommand.Create(EnapiBaseCommand.ENAPI_USED_SENSOR_ROUTING_SLOTS), 2);
 
             // The count is read as an unsigned 16-bit value from the two bytes after the command
             // and length. The byte order is selected by the helper's third argument.
             NbrOfUsedMeters = ByteHelper.BytesToUnsignedShort(dataBytes, dataBytesOffset + 2, true);
 
-            return 4;
+            return processedPacketLength;
         }
     }
 }

@@ -17,10 +17,10 @@ namespace Velsavo.Enapi.QueryObjects
         /// Generates the request byte array to be sent to the Enapi.
         /// </summary>
         /// <returns>Returns an array of bytes to be sent to the Enapi.</returns>
-        internal override Byte[] GenerateRequest(Byte version)
+        internal override Byte[] GenerateRequest(EnapiVersion version)
         {
             // Two-byte request made of the command and a length that counts both bytes.
-            return new Byte[] { (Byte)EnapiCommand.ENAPI_MESSAGE_SUPRESSION_TIMER, (Byte)(3 - 1) };
+            return GenerateRequestMemoryStream(EnapiCommand.Create(EnapiBaseCommand.ENAPI_MESSAGE_SUPRESSION_TIMER)).ToArray();
         }
 
         /// <summary>
@@ -29,15 +29,15 @@ namespace Velsavo.Enapi.QueryObjects
         /// <param name="dataBytes">The bytes to process.</param>
         /// <param name="dataBytesOffset">The offset of where the actual data is.</param>
         /// <returns>Returns how many bytes was processed.</returns>
-        internal override Int32 ProcessResponse(Byte version, Byte[] dataBytes, Int32 dataBytesOffset)
+        internal override UInt32 ProcessResponse(EnapiVersion version, Byte[] dataBytes, UInt32 dataBytesOffset)
         {
             // The reply is three bytes, with the timer value as the only payload byte.
-            ValidateResponseData(dataBytes, dataBytesOffset, EnapiCommand.ENAPI_MESSAGE_SUPRESSION_TIMER, 3);
+            var processedPacketLength = ValidateResponseData(dataBytes, dataBytesOffset, EnapiCommand.Create(EnapiBaseCommand.ENAPI_MESSAGE_SUPRESSION_TIMER), 1);
 
             // The raw byte is stored unscaled, so the range is 0 to 255 in whatever unit the
             // module uses.
             SupressionTimer = dataBytes[dataBytesOffset + 2];
-            return 3;
+            return processedPacketLength;
         }
     }
 
@@ -61,11 +61,12 @@ namespace Velsavo.Enapi.QueryObjects
         /// Generates the request byte array to be sent to the Enapi.
         /// </summary>
         /// <returns>Returns an array of bytes to be sent to the Enapi.</returns>
-        internal override Byte[] GenerateRequest(Byte version)
+        internal override Byte[] GenerateRequest(EnapiVersion version)
         {
-            // The command byte is written as a literal. Length 3 covers the command, the length
-            // and the single timer byte.
-            return new Byte[] { (Byte)28, (Byte)3, SupressionTimer };
+            // Length 3 covers the command, the length and the single timer byte.
+            var stream = GenerateRequestMemoryStream(EnapiCommand.Create(EnapiBaseCommand.ENAPI_SET_MESSAGE_SUPRESS_TIMER, 1));
+            stream.WriteByte(SupressionTimer);
+            return stream.ToArray();
         }
     }
 }

@@ -11,14 +11,14 @@ namespace Velsavo.Enapi.QueryObjects
         public EnapiTls Tls { get; protected set; }
 
         internal override byte[] GenerateRequest(EnapiVersion version) =>
-            GenerateRequestMemoryStream(EnapiCommand.ENAPI_GET_TLS, 0).ToArray();
+            GenerateRequestMemoryStream(EnapiCommand.Create(EnapiBaseCommand.ENAPI_GET_TLS, 0)).ToArray();
 
         internal override uint ProcessResponse(EnapiVersion version, byte[] dataBytes, uint dataBytesOffset)
         {
             uint offset;
             // The response must carry exactly one payload byte after the command header; offset
             // points at it.
-            var bytesUsed = ValidateResponseData(dataBytes, dataBytesOffset, EnapiCommand.ENAPI_GET_TLS, out offset, (uint)1);
+            var bytesUsed = ValidateResponseData(dataBytes, dataBytesOffset, EnapiCommand.Create(EnapiBaseCommand.ENAPI_GET_TLS), out offset, (uint)1);
             var value = Convert.ToByte(dataBytes[offset]);
             // Reject bytes that map to no defined TLS mode rather than storing an undefined enum
             // value.

@@ -17,7 +17,7 @@ namespace Velsavo.Enapi.QueryObjects
         internal override byte[] GenerateRequest(EnapiVersion version)
         {
             // One payload byte follows the set command: the TLS mode as its underlying byte value.
-            var stream = GenerateRequestMemoryStream(EnapiCommand.ENAPI_SET_TLS, 1);
+            var stream = GenerateRequestMemoryStream(EnapiCommand.Create(EnapiBaseCommand.ENAPI_SET_TLS, 1));
             stream.WriteByte(Convert.ToByte(Tls));
             return stream.ToArray();
         }

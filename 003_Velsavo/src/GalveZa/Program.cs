@@ -19,7 +19,7 @@ namespace GalveZa
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             // Blocks until the main form closes, and the process then ends.
-            Application.Run(new GalveZa());
+            Application.Run(new Velsavo.Applications.Configurator.ConnectionForm());
         }
     }
 }

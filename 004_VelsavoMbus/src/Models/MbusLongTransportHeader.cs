@@ -9,6 +9,13 @@ namespace Velsavo.Mbus.Models
     {
         public override UInt32 HeaderSize { get; set; } = 13;
 
+        /// <summary>Short header (5 bytes): NWK, access number, status, configuration.</summary>
+        public const byte NWK_SHORT = 0x7A;
+        /// <summary>Long header (13 bytes), as received from a meter.</summary>
+        public const byte NWK_LONG = 0x72;
+        /// <summary>Long header (13 bytes), as WmbusPacketizer writes it towards a device.</summary>
+        public const byte NWK_LONG_E5 = 0x5B;
+
         /// <summary>
         /// Network Layer (NWK)
         /// </summary>

@@ -11,6 +11,26 @@ namespace Velsavo.Mbus.Models
         public override UInt32 HeaderSize { get; set; } = 5;
 
         /// <summary>
+        /// First bytes of the lower-layer headers that DecodeTransportHeader reads as status, then
+        /// access number (EN 13757-4 extended link layer CI fields 0x8C..0x8F).
+        /// </summary>
+        public const byte NWK_LOWER_0 = 0x8C;
+        public const byte NWK_LOWER_1 = 0x8D;
+        public const byte NWK_LOWER_2 = 0x8E;
+        public const byte NWK_LOWER_3 = 0x8F;
+
+        /// <summary>
+        /// Values of Mode (bits 8 to 11 of the configuration word).
+        /// </summary>
+        public static class CryptoMode
+        {
+            /// <summary>No encryption.</summary>
+            public const byte None = 0;
+            /// <summary>AES-128 in CBC mode with the IV from GenerateIV (security mode 5).</summary>
+            public const byte AES = 5;
+        }
+
+        /// <summary>
         /// Network Layer (NWK)
         /// </summary>
         public virtual byte NWK { get; set; }
@@ -116,6 +136,11 @@ namespace Velsavo.Mbus.Models
             Busy = 1,
             AnyError = 2,
             AbnormalCondition = 3,
+            /// <summary>
+            /// A transceiver placed in test mode during production test reports the abnormal
+            /// condition value.
+            /// </summary>
+            TransceiverTestMode = 3,
         }
 
         public StatusApplicationError ApplicationError

@@ -45,11 +45,11 @@ namespace Velsavo.Helpers
         }
 
         /// <summary>
-        /// A combo box data source of the members of an enumeration: items with the properties
-        /// "Description" (to display) and "Value" (the member).
+        /// A combo box data source of the members of an enumeration, one item a value: items with
+        /// the properties "Description" (to display) and "Value" (the member).
         /// </summary>
         public static IList GetDescriptionDataSourceForEnum(Type enumType) =>
-            Enum.GetValues(enumType).Cast<Enum>()
+            Enum.GetValues(enumType).Cast<Enum>().Distinct()
                 .Select(value => new { Description = value.GetDescriptionFromEnumValue(), Value = value })
                 .ToList();
 

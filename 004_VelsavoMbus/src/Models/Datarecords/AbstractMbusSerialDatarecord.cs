@@ -9,13 +9,13 @@ namespace Velsavo.Mbus.Models.Datarecords
 		internal override int ProcessData (byte[] dataBytes, int offset)
 		{
 			int length = base.ProcessData (dataBytes, offset);
-			if ((Value == null) || (Value.Length != 8))
+			if ((Bytes == null) || (Bytes.Length != 8))
 				throw new Exception ("Cannot convert MBUS-datarecord into serial");
-			// Reverses Value in place, so after this call the base class's Value is no longer in
+			// Reverses Bytes in place, so after this call the base class's Bytes are no longer in
 			// received order.
-			Array.Reverse (Value);
+			Array.Reverse (Bytes);
 			// The reversed order puts the last received byte first in the hex string.
-			Serial = ByteHelper.ByteArrayToHexString (Value);
+			Serial = ByteHelper.ByteArrayToHexString (Bytes);
 			return length;
 		}
 	}

@@ -1,5 +1,3 @@
-using Velsavo.Mbus.Exceptions;
-
 using System;
 using System.Linq;
 

@@ -123,6 +123,11 @@ namespace Velsavo.Mbus.Models.Objects
             return AddTestResult(new TestResult() { Name = name, Value = value.ToString("X4"), Unit = "h" });
         }
 
+        public TestResult AddSvnVersionTestResult(int value)
+        {
+            return AddTestResult("SVN version", value);
+        }
+
         public TestResult AddTestResult(string name, int value)
         {
             return AddTestResult(name, value.ToString());

@@ -11,18 +11,17 @@ using System.Windows.Forms;
 using System.Xml.Schema;
 using Velsavo.Applications.Configurator.Models;
 using Velsavo.Applications.Configurator.Resources;
-using Velsavo.BTcore.Core;
 using Velsavo.Dongle;
-using Velsavo.Dongle.Api;
 using Velsavo.Enapi;
 using Velsavo.Enapi.Models;
 using Velsavo.Helpers;
-using Velsavo.Helpers.JSON;
 using Velsavo.Mbus;
 using Velsavo.Mbus.Models;
 using Velsavo.Modbus.Models;
 
 namespace Velsavo.Applications.Configurator {
+    using Configurator = Velsavo.Applications.Configurator.Resources.Configurator;
+
     public partial class ConfiguratorForm : Form {
         #region Event handlers - Config repeater device type suppression timers
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using Velsavo.Applications.Configurator.Models.Enums;
 using log4net.Core;
 
 namespace Velsavo.Applications.Configurator

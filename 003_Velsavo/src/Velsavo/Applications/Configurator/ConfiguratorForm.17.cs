@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using Velsavo.Helpers.Extensions;
+using Velsavo.Helpers;
 
 namespace Velsavo.Applications.Configurator {
 	public partial class ConfiguratorForm : Form {

@@ -1,10 +1,3 @@
-using Enapi;
-using Helpers;
-using Velsavo.Applications.Configurator.Profiles;
-using Velsavo.Common.Utilities;
-using Velsavo.Manufacturer.Tools;
-using Mbus;
-using Modbus;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Concurrent;

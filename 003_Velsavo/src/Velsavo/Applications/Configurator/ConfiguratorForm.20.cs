@@ -13,22 +13,9 @@ using Velsavo.Helpers;
 using Velsavo.Modbus;
 using Velsavo.Modbus.Models;
 using Velsavo.Mbus.Models;
-using Velsavo.Mbus.Models.Objects.WMBus;
 using Velsavo.Mbus.Models.Objects;
-using Velsavo.Dongle.SerialPort;
-using Velsavo.Dongle.Tcp;
 using log4net;
 using log4net.Util;
-using Velsavo.Serial.NET472.exe2config;
-using SerialPortMonitorCore;
-using Velsavo.Dongle.WebUSB;
-using Velsavo.RadioParam;
-using Velsavo.CodeContent;
-using Velsavo.Serial.NET472.exe2config.Helper;
-using Velsavo.WinFormsLibrary;
-using Velsavo.Mbus.Models.Security;
-using Velsavo.Mbus.Models.Objects.DeviceMessageHandler;
-using Velsavo.Mbus.Models.Objects.OMS;
 
 namespace Velsavo.Applications.Configurator
 {

@@ -6,7 +6,6 @@ using System.Data;
 using System.Windows.Forms;
 using System.Collections.Concurrent;
 
-using SerialNetFramework;
 using Velsavo.Enapi;
 using Velsavo.Enapi.Models;
 using Velsavo.Mbus.Models;
@@ -14,13 +13,7 @@ using Velsavo.Mbus;
 using Velsavo.Helpers;
 using System.Globalization;
 
-using Velsavo.Applications.Configurator.Utils;
-using Velsavo.Mbus.Models.MbusParameters;
-using Velsavo.Dongle.Lte;
-using Velsavo.Enapi.Models.Downlink;
-using Velsavo.Enapi.Models.Uplink;
 using Velsavo.Mqtt;
-using Velsavo.Enapi.Models.EnapiDownlinkExtendedDebugDataModels;
 using Velsavo.Mbus.Models.Datarecords;
 
 namespace Velsavo.Applications.Configurator

@@ -8,11 +8,6 @@ using System.Xml.Serialization;
 using Newtonsoft.Json;
 
 using Velsavo.Enapi;
-using Velsavo.Enapi.AccessApplication;
-using Velsavo.Enapi.AccessApplication.Repeater;
-using Velsavo.Enapi.ApplicationApplication;
-using Velsavo.Enapi.ApplicationApplication.Repeater;
-using Velsavo.Exceptions;
 using Velsavo.Mqtt;
 
 namespace Velsavo.Applications.Configurator

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Velsavo.Enapi;
-using Velsavo.Applications.Configurator.Communication.Transport;
 using System.Text.RegularExpressions;
 using Velsavo.Helpers;
 using System.Data;
@@ -11,19 +10,17 @@ using System.Linq;
 using System.Diagnostics;
 using Velsavo.Applications.Configurator.Resources;
 using Velsavo.Enapi.Models;
-using Velsavo.Enapi.Communication.Protocols.Modbus;
-using Velsavo.Enapi.Communication.Protocols.Dlms.Defines;
 using Velsavo.Applications.Configurator.Models;
 using Velsavo.Mbus.Models;
 using Velsavo.Modbus;
 using Velsavo.Mqtt;
 using log4net;
 using log4net.Util;
-using Velsavo.Enapi.Communication.Protocols.ApplicationLayer;
-using Op = Velsavo.Enapi.EnapiOperatingParameters;
 
 namespace Velsavo.Applications.Configurator
 {
+    using Configurator = Velsavo.Applications.Configurator.Resources.Configurator;
+
     public partial class ConfiguratorForm : Form
     {
         /// <summary>

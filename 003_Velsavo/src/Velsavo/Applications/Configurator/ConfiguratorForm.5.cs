@@ -11,9 +11,7 @@ using System.Windows.Forms;
 using log4net;
 using log4net.Appender;
 
-using Velsavo.Applications.Configurator.Helpers;
 using Velsavo.Applications.Configurator.Models;
-using Velsavo.Applications.Configurator.Properties;
 using Velsavo.Mbus;
 using Velsavo.Mbus.Models;
 using Velsavo.Modbus;
@@ -21,7 +19,6 @@ using Velsavo.Modbus;
 using Velsavo.Dongle;
 using Velsavo.Enapi;
 using Velsavo.Enapi.Models;
-using Velsavo.Enapi.Templates;
 using Velsavo.Helpers;
 using Velsavo.Mqtt;
 

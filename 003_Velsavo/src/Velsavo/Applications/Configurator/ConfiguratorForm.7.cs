@@ -1,12 +1,10 @@
 namespace Velsavo.Applications.Configurator
 {
     using Velsavo.Applications.Configurator.Models;
-    using Velsavo.Applications.Configurator.Properties;
     using Velsavo.Applications.Configurator.Resources;
     using Velsavo.Dongle;
     using Velsavo.Enapi.Models;
     using Velsavo.Helpers;
-    using Velsavo.Helpers.BindingSourceConverters;
     using Velsavo.Mbus.Models;
     using Velsavo.Mqtt;
     using log4net;

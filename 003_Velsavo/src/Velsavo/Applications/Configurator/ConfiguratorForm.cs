@@ -2,18 +2,9 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.IO.Ports;
-using Enapi; /* Enapi dongle dll */
-using Enapi.Sniffer;
-using Enapi.Repeater;
-using Enapi.PulseCounter;
-using Enapi.PulseMeter;
-using Enapi.ModbusMaster;
-using Enapi.Debugger;
 using System.Security.Cryptography;
-using Helpers;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
-using Lycan.AesEncrypter;
 using System.Runtime.CompilerServices;
 using System.Net.NetworkInformation;
 using System.Security.Policy;

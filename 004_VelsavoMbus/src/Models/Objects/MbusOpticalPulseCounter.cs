@@ -1,12 +1,12 @@
 using Velsavo.Mbus.Models;
 
-namespace Velsavo.Devices.MbusDevices
+namespace Velsavo.Mbus.Models.Objects
 {
     /// <summary>
     /// Single-channel optical counter. A pulse count of zero is treated as no input and fails the
     /// test.
     /// </summary>
-    public class MbusOpticalPulseCounter : MbusDeviceBase
+    public class MbusOpticalPulseCounter : MbusBaseObject
     {
         public ulong NbrOfPulses { get; set; }
 

@@ -1,12 +1,12 @@
 using Velsavo.Helpers;
 using Velsavo.Mbus.Models;
 
-namespace Velsavo.Devices.MbusDevices
+namespace Velsavo.Mbus.Models.Objects
 {
     /// <summary>
     /// Only records readings; validation always passes regardless of voltage or slot count.
     /// </summary>
-    public class MbusUnidirectionalRepeater : MbusDeviceBase
+    public class MbusUnidirectionalRepeater : MbusBaseObject
     {
         public ushort SvnVersion { get; set; }
         public ushort NbrOfUsedRoutingSlots { get; set; }

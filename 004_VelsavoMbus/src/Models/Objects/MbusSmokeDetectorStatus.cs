@@ -1,4 +1,4 @@
-namespace Velsavo.Devices.MbusDevices
+namespace Velsavo.Mbus.Models.Objects
 {
     /// <summary>
     /// Bit flags of the 16-bit status mask; 0x01 and 0x80 have no member.

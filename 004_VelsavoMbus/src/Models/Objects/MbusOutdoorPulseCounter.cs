@@ -1,13 +1,13 @@
 using Velsavo.Mbus.Models;
 using System;
 
-namespace Velsavo.Devices.MbusDevices
+namespace Velsavo.Mbus.Models.Objects
 {
     /// <summary>
     /// Outdoor pulse counter. Only the pulse count decides the result; the current time is only
     /// logged.
     /// </summary>
-    public class MbusOutdoorPulseCounter : MbusDeviceBase
+    public class MbusOutdoorPulseCounter : MbusBaseObject
     {
         public DateTime CurrentTime { get; set; }
         public uint NbrOfPulses { get; set; }

@@ -1,14 +1,13 @@
 using Velsavo.Helpers;
 using Velsavo.Mbus.Models;
-using Velsavo.Mioty.Models;
 
-namespace Velsavo.Devices.MbusDevices
+namespace Velsavo.Mbus.Models.Objects
 {
     /// <summary>
     /// Validation only records the status mask and always passes; the flags are for display via the
     /// helpers below.
     /// </summary>
-    public class MbusSmokeDetector : MbusDeviceBase
+    public class MbusSmokeDetector : MbusBaseObject
     {
         public ushort StatusBitmask { get; set; }
         

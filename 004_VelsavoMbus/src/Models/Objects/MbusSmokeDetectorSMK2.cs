@@ -2,13 +2,13 @@ using System;
 using Velsavo.Helpers;
 using Velsavo.Mbus.Models;
 
-namespace Velsavo.Devices.MbusDevices
+namespace Velsavo.Mbus.Models.Objects
 {
     /// <summary>
     /// Passes by one of two routes: the transceiver test-mode route or the manual test-button
     /// route, chosen by the transport status.
     /// </summary>
-    public class MbusSmokeDetectorSMK2 : MbusDeviceBase
+    public class MbusSmokeDetectorSMK2 : MbusBaseObject
     {
         public uint DeviceStatusSmokeAlarm { get; set; }
         public ushort RadioVoltage { get; set; }

@@ -1,13 +1,13 @@
 using Velsavo.Helpers;
 using Velsavo.Mbus.Models;
 
-namespace Velsavo.Devices.MbusDevices
+namespace Velsavo.Mbus.Models.Objects
 {
     /// <summary>
     /// Pass/fail check for a room climate sensor; a null reading is recorded nowhere and is treated
     /// per check as described below.
     /// </summary>
-    public class MbusRoomSensor : MbusDeviceBase
+    public class MbusRoomSensor : MbusBaseObject
     {
         public double? Temperature { get; set; }
         public double? Humidity { get; set; }

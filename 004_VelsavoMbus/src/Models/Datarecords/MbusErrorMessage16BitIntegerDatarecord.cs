@@ -1,0 +1,20 @@
+namespace Velsavo.Mbus.Models.Datarecords
+{
+	/// <summary>
+	/// Error flags, binary (VIFE 17h), 16-bit.
+	/// </summary>
+	public class MbusErrorMessage16BitIntegerDatarecord : AbstractMbus16BitIntegerDatarecord
+	{
+		public const Dib.DataCodingType DIB_DATA_CODING = Dib.DataCodingType.Integer16bit;
+		public static byte[] VIB_BYTES = new byte[] { 0xFD, 0x17 };
+
+		public ushort ErrorMessage { get; private set; }
+
+		internal override int ProcessData (byte[] dataBytes, int offset)
+		{
+			int length = base.ProcessData (dataBytes, offset);
+			ErrorMessage = Value;
+			return length;
+		}
+	}
+}
