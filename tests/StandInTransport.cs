@@ -2,6 +2,7 @@
 // README Stand-ins). What the program writes goes to the stand-in's device logic; its answers come
 // back framed as on the wire, so a communicator runs against it in-process.
 using System.IO;
+using System.Threading;
 using System.Threading.Tasks;
 using Velsavo.DeviceStandIn;
 using Velsavo.Enapi;
@@ -36,11 +37,11 @@ namespace Velsavo.Tests
             return Task.FromResult(true);
         }
 
-        /// <summary>Hands a packet from the device to the program (framed, in order, after the write returns).</summary>
+        /// <summary>Hands a packet from the device to the program: framed, in order, 20 ms later (as the device would).</summary>
         public void Send(byte[] packet)
         {
             var bytes = SerialSide.Encode(packet);
-            lock (written) delivery = delivery.ContinueWith(_ => ReceivedTransportData(bytes));
+            lock (written) delivery = delivery.ContinueWith(_ => { Thread.Sleep(20); ReceivedTransportData(bytes); });
         }
     }
 }

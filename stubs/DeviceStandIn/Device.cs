@@ -72,7 +72,7 @@ namespace Velsavo.DeviceStandIn
                 case DeviceKind.PulseMeter: VersionNumber = 5; Svn = 100; DeviceType = MbusDeviceType.OTHER; break;
                 case DeviceKind.PulseCounter: VersionNumber = 6; Svn = 100; DeviceType = MbusDeviceType.OTHER; break;
                 case DeviceKind.ModbusMaster: VersionNumber = 20; Svn = 100; DeviceType = MbusDeviceType.Velsavo_Modbus_Master_108; break;
-                case DeviceKind.Dongle: VersionNumber = 3; Svn = 1600; DeviceType = MbusDeviceType.OTHER; break;
+                case DeviceKind.Dongle: VersionNumber = 12; Svn = 1600; DeviceType = MbusDeviceType.COM_CONTROLLER; break;
             }
             if (hwModel.HasValue) HwModel = hwModel.Value;
             RegisterCore();

@@ -70,6 +70,8 @@ namespace Velsavo.DeviceStandIn
             ushort configuration = 0;
             if (key != null)
             {
+                // Decrypted data starts with 2F 2F: that is how a reader knows the key was right.
+                data = new byte[] { 0x2F, 0x2F }.Concat(data).ToArray();
                 var blocks = (data.Length + 15) / 16;
                 data = data.Concat(Enumerable.Repeat((byte)0x2F, blocks * 16 - data.Length)).ToArray();
                 data = Aes(data, key, Iv(address, acc), true);

@@ -47,12 +47,13 @@ namespace Velsavo.DeviceStandIn
         }
 
         /// <summary>
-        /// A telegram as the dongle outputs it: ENAPI_DATA, the wM-Bus frame from its L-field, then the
-        /// radio trailer RSSI (signed dBm), mode (3 = C), frame format (1 = A), frequency error
-        /// (signed steps); the CRC of the serial frame follows it.
+        /// A telegram as the dongle outputs it: ENAPI_DATA, a length byte that counts itself, the command
+        /// and the telegram from its C-field on (it stands for the L-field), then the radio trailer:
+        /// RSSI (signed dBm), mode (1 = S), frame format (0 = long), frequency error, 2 more bytes.
         /// </summary>
         public static byte[] DonglePacket(byte[] wmbusFrame, sbyte rssi) =>
-            new[] { (byte)EnapiBaseCommand.ENAPI_DATA }.Concat(wmbusFrame).Concat(new byte[] { (byte)rssi, 3, 1, 0 }).ToArray();
+            new[] { (byte)EnapiBaseCommand.ENAPI_DATA, (byte)(wmbusFrame[0] + 2) }.Concat(wmbusFrame.Skip(1))
+                .Concat(new byte[] { (byte)rssi, 1, 0, 0, 0, 0 }).ToArray();
 
         /// <summary>What the device sends back for one decoded frame (null: nothing).</summary>
         public IEnumerable<byte[]> Answer(byte[] frame)
@@ -60,6 +61,8 @@ namespace Velsavo.DeviceStandIn
             var request = StripCrc(frame);
             if (IsDongle && request.Length > 1 && request[0] == (byte)EnapiBaseCommand.RAW_MBUS)
             {
+                // The dongle takes the telegram (ACK), sends it, and outputs what the device answers.
+                yield return Device.Reply(EnapiBaseCommand.ENAPI_ACK);
                 var answer = Radio.AnswerQuery(request.Skip(1).ToArray(), Remotes);
                 Device.Log($"Dongle relays a query by radio -> {(answer == null ? "no answer" : "answer")}");
                 if (answer != null) yield return DonglePacket(answer, -62);
@@ -80,6 +83,8 @@ namespace Velsavo.DeviceStandIn
                 {
                     foreach (var packet in outgoing.GetConsumingEnumerable())
                     {
+                        // A device answers a moment later (the program waits for an ACK only after its write).
+                        Thread.Sleep(20);
                         var bytes = Encode(packet);
                         output.Write(bytes, 0, bytes.Length);
                         output.Flush();

@@ -155,5 +155,9 @@ namespace Velsavo.Enapi.Models
         /// </summary>
         RAW_MBUS = 177,
         ENAPI_RESTART_CPU = 240,
+        // Identity, radio and routing settings
+        // Timers, schedules, suppression timers and clock
+        // Modem, internet, Ethernet, certificates and firmware upgrade
+        // Tables, access, pulse and Modbus devices, restart, custom query, debug
     }
 }

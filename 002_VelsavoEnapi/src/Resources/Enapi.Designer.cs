@@ -303,6 +303,15 @@ namespace Velsavo.Enapi.Resources {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Missing OR invalid device MQTT settings response data!.
+        /// </summary>
+        internal static string MissingOrInvalidMqttSettingsResponseData {
+            get {
+                return ResourceManager.GetString("MissingOrInvalidMqttSettingsResponseData", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Missing OR invalid device modem communication settings response data!.
         /// </summary>
         internal static string MissingOrInvalidModemCommSettingsResponseData {

@@ -66,10 +66,10 @@ namespace Velsavo.Helpers
         /// <summary>
         /// Unpack a number of BCD bytes from an offset, the high nibble first.
         /// </summary>
-        public static string BytesToBcdString(byte[] bytes, int length, int offset)
+        public static string BytesToBcdString(byte[] bytes, int length, long offset)
         {
             var sb = new StringBuilder();
-            for (int i = offset; i < offset + length; i++) sb.Append(bytes[i].ToString("X2"));
+            for (long i = offset; i < offset + length; i++) sb.Append(bytes[i].ToString("X2"));
             return sb.ToString();
         }
 
