@@ -41,8 +41,8 @@ namespace Velsavo.DeviceStandIn
 
             // Accepted repeaters: 4 slots of an identification number, FFFFFFFF when empty.
             Table(B.ENAPI_REPEATERS, B.ENAPI_SET_REPEATERS, 4, new byte[] { 0xFF, 0xFF, 0xFF, 0xFF });
-            // Manufacturers to route: 8 slots of a manufacturer code (2 bytes), 0000 when empty.
-            Table(B.ENAPI_MANUFACTURES_TO_ROUTE, B.ENAPI_SET_MANUFACTURES_TO_ROUTE, 8, new byte[2]);
+            // Manufacturers to route: 12 slots (EnapiManufacturerToRoute.MAX_NBR_OF_INDEXES) of a manufacturer code (2 bytes, then optional device type, version, filter), 0000 when empty.
+            Table(B.ENAPI_MANUFACTURES_TO_ROUTE, B.ENAPI_SET_MANUFACTURES_TO_ROUTE, 12, new byte[2]);
             Setting(B.ENAPI_MESSAGE_SUPRESSION_TIMER, B.ENAPI_SET_MESSAGE_SUPRESS_TIMER, new byte[] { 0 });
 
             // Suppression timer indexes: 8 timers in minutes (4 bytes, big-endian); index 0xFF asks for all.

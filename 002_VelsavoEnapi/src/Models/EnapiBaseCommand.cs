@@ -156,6 +156,25 @@ namespace Velsavo.Enapi.Models
         RAW_MBUS = 177,
         ENAPI_RESTART_CPU = 240,
         // Identity, radio and routing settings
+        /// <summary>
+        /// Read-only: manufacturer (2), identification number (4), version and device type, as in
+        /// the wM-Bus link header.
+        /// </summary>
+        ENAPI_DEVICE_ID = 178,
+        ENAPI_SET_SOUND_INDICATIONS = 179,
+        ENAPI_SOUND_INDICATIONS = 180,
+        ENAPI_SET_MAX_DEVICES = 181,
+        ENAPI_MAX_DEVICES = 182,
+        ENAPI_SET_IGNORE_DUTY_CYCLE = 183,
+        ENAPI_IGNORE_DUTY_CYCLE = 184,
+        ENAPI_SET_AUTOMATIC_METER_LIST_CLEAR = 185,
+        ENAPI_AUTOMATIC_METER_LIST_CLEAR = 186,
+        ENAPI_SET_MIOTY_FORMAT = 187,
+        ENAPI_MIOTY_FORMAT = 188,
+        ENAPI_SET_LBT_MIOTY_BRIDGE = 189,
+        ENAPI_LBT_MIOTY_BRIDGE = 190,
+        ENAPI_SEND_MIOTY_TEST_PACKET = 191,
+        ENAPI_MIOTY_TEST_PACKET_SENT = 192,
         // Timers, schedules, suppression timers and clock
         // Modem, internet, Ethernet, certificates and firmware upgrade
         // Tables, access, pulse and Modbus devices, restart, custom query, debug

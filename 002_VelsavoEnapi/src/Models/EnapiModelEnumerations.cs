@@ -258,7 +258,9 @@ namespace Velsavo.Enapi.Models
     public enum EnapiEncryptionMode : byte
     {
         [System.ComponentModel.Description("Disabled")]
-        Disabled = 0
+        Disabled = 0,
+        [System.ComponentModel.Description("Enabled (AES-128)")]
+        Enabled = 1
     }
 
     /// <summary>
@@ -266,6 +268,8 @@ namespace Velsavo.Enapi.Models
     /// </summary>
     public enum EnapiRouteMessagesMode : byte
     {
+        [System.ComponentModel.Description("Route installed meters only")]
+        RouteInstalledMetersOnly = 0,
         [System.ComponentModel.Description("Route all messages")]
         RouteAllMessages = 1
     }
