@@ -177,6 +177,50 @@ namespace Velsavo.Enapi.Models
         ENAPI_MIOTY_TEST_PACKET_SENT = 192,
         // Timers, schedules, suppression timers and clock
         // Modem, internet, Ethernet, certificates and firmware upgrade
+        ENAPI_MODEM_VERSION = 206,
+        ENAPI_SET_MODEM_SETTINGS = 207,
+        ENAPI_MODEM_SETTINGS = 208,
+        ENAPI_SET_MODEM_TRANSPORT_TYPE = 209,
+        ENAPI_MODEM_TRANSPORT_TYPE = 210,
+        ENAPI_SET_MODEM_UPLOAD_TIME = 211,
+        ENAPI_MODEM_UPLOAD_TIME = 212,
+        ENAPI_SET_RANDOM_MODEM_UPLOAD_TIME = 213,
+        ENAPI_RANDOM_MODEM_UPLOAD_TIME = 214,
+        ENAPI_SET_MODEM_ANTENNA = 215,
+        ENAPI_MODEM_ANTENNA = 216,
+        ENAPI_SET_MODEM_CONFIG_UPTIME = 217,
+        ENAPI_MODEM_CONFIG_UPTIME = 218,
+        ENAPI_SET_INTERNET_SETTINGS = 219,
+        ENAPI_INTERNET_SETTINGS = 220,
+        ENAPI_SET_INTERNET_SECURITY = 221,
+        ENAPI_INTERNET_SECURITY = 222,
+        ENAPI_SET_NETWORK_INTERFACE_POLICY = 223,
+        ENAPI_NETWORK_INTERFACE_POLICY = 224,
+        ENAPI_NETWORK_INTERFACE_TYPE = 225,
+        ENAPI_USED_NETWORK_INTERFACE_TYPE = 226,
         // Tables, access, pulse and Modbus devices, restart, custom query, debug
+        /// <summary>
+        /// Manual meters (sensor routing table): add / delete the listed meters, delete all; each is
+        /// answered with ENAPI_SENSOR_ROUTING_TABLE_RESPONSE listing the meters concerned.
+        /// </summary>
+        ENAPI_ADD_SENSOR_ROUTING_METERS = 58,
+        ENAPI_DELETE_SENSOR_ROUTING_METERS = 59,
+        ENAPI_DELETE_ALL_SENSOR_ROUTING_METERS = 60,
+        ENAPI_EXTENSION_CARD_TYPE = 82,
+        ENAPI_SET_EXTENSION_CARD_READ_INTERVAL = 83,
+        ENAPI_EXTENSION_CARD_READ_INTERVAL = 84,
+        ENAPI_SET_PULSE_LENGTH = 85,
+        ENAPI_PULSE_LENGTH = 86,
+        ENAPI_SET_PULSE_PULLUP = 87,
+        ENAPI_PULSE_PULLUP = 88,
+        ENAPI_SET_PULSE_VOLTAGE = 89,
+        ENAPI_PULSE_VOLTAGE = 90,
+        ENAPI_SET_MODBUS_MASTER_SETTING = 134,
+        ENAPI_MODBUS_MASTER_SETTING = 135,
+        ENAPI_MODBUS_MASTER_USED_SETTING_INDEXES = 136,
+        /// <summary>
+        /// Restores the factory settings; answered with the same command.
+        /// </summary>
+        ENAPI_FACTORY_RESET = 241,
     }
 }

@@ -1,0 +1,29 @@
+using System;
+
+using Velsavo.Enapi.Models;
+
+namespace Velsavo.Enapi.QueryObjects
+{
+    /// <summary>
+    /// Reads the network interface the device uses at the moment from one byte.
+    /// </summary>
+    internal class GetEnapiUsedNetworkInterfaceType : AbstractEnapiQueryObject
+    {
+        public EnapiUsedNetworkInterfaceType UsedNetworkInterfaceType { get; protected set; }
+
+        internal override Byte[] GenerateRequest(EnapiVersion version)
+        {
+            return this.GenerateRequestMemoryStream(EnapiCommand.Create(EnapiBaseCommand.ENAPI_USED_NETWORK_INTERFACE_TYPE)).ToArray();
+        }
+
+        internal override UInt32 ProcessResponse(EnapiVersion version, Byte[] dataBytes, UInt32 dataBytesOffset)
+        {
+            UInt32 index;
+            UInt32 headerDataLength = this.ValidateResponseData(dataBytes, dataBytesOffset, EnapiCommand.Create(EnapiBaseCommand.ENAPI_USED_NETWORK_INTERFACE_TYPE), out index, 1);
+
+            this.UsedNetworkInterfaceType = (EnapiUsedNetworkInterfaceType)dataBytes[index];
+
+            return headerDataLength;
+        }
+    }
+}
