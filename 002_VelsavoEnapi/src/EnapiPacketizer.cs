@@ -170,7 +170,7 @@ namespace Velsavo.Enapi
             LastQueriedIdentificationNumber = null;
             LastQueriedObjects = queryObjects;
 
-            return queryObjectsByteStream.ToArray();
+            return PublishGeneratedQueryObjectsPayload(queryObjects, queryObjectsByteStream.ToArray());
         }
 
         /// <summary>
@@ -221,7 +221,24 @@ namespace Velsavo.Enapi
             LastQueriedIdentificationNumber = identificationNumberBytes;
             LastQueriedObjects = queryObjects;
 
-            return payloadByteStream.ToArray();
+            return PublishGeneratedQueryObjectsPayload(queryObjects, payloadByteStream.ToArray());
+        }
+
+        /// <summary>
+        /// Reports a query objects payload to the generated-packet subscribers (as GeneratePacket
+        /// does for whole packets); an exception from a subscriber is only logged.
+        /// </summary>
+        private byte[] PublishGeneratedQueryObjectsPayload(AbstractEnapiQueryObject[] queryObjects, byte[] payloadBytes)
+        {
+            try
+            {
+                OnGeneratedPacketEvent?.Invoke(this, new EnapiPacketizerGeneratedPacketEventArgs() { Command = queryObjects.FirstOrDefault()?.RequestedCommand, PacketBytes = payloadBytes });
+            }
+            catch (Exception ex)
+            {
+                Logger.Warn("Opps -- failed publishing event!", ex);
+            }
+            return payloadBytes;
         }
 
         /// <summary>

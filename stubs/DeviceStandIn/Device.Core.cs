@@ -64,7 +64,8 @@ namespace Velsavo.DeviceStandIn
 
             // Access: lock status, unlocking with a group password (4 BCD bytes) or the AES key, and
             // changing a group's password (level, old, new).
-            Func<byte[]> lockStatus = () => Reply(B.ENAPI_CHECK_AUTOLOCK, (byte)(AutoLock ? 1 : 0), UnlockedGroups);
+            // Locked (1) until a password or the key has unlocked a group.
+            Func<byte[]> lockStatus = () => Reply(B.ENAPI_CHECK_AUTOLOCK, (byte)(AutoLock && UnlockedGroups == 0 ? 1 : 0), UnlockedGroups);
             Handle(B.ENAPI_CHECK_AUTOLOCK, p => lockStatus());
             Handle(B.ENAPI_RESTART_AUTOLOCK, p =>
             {

@@ -70,6 +70,7 @@ namespace Velsavo.DeviceStandIn
             }
             var reply = Device.Process(request);
             if (reply != null) yield return reply;
+            foreach (var packet in Device.ExtendedDebugPackets(request, reply)) yield return packet;
         }
 
         public void Run(string path)

@@ -176,6 +176,16 @@ namespace Velsavo.Enapi.Models
         ENAPI_SEND_MIOTY_TEST_PACKET = 191,
         ENAPI_MIOTY_TEST_PACKET_SENT = 192,
         // Timers, schedules, suppression timers and clock
+        /// <summary>
+        /// Listen timer settings: minimum interval and maximum value (one byte each).
+        /// </summary>
+        ENAPI_SET_LISTEN_TIMER_SETTINGS = 194,
+        ENAPI_LISTEN_TIMER_SETTINGS = 195,
+        /// <summary>
+        /// Monthly reading: start day of month (1), start time in minutes (2, BE), listen time (2, BE).
+        /// </summary>
+        ENAPI_SET_MONTHLY_READING = 196,
+        ENAPI_MONTHLY_READING = 197,
         // Modem, internet, Ethernet, certificates and firmware upgrade
         ENAPI_MODEM_VERSION = 206,
         ENAPI_SET_MODEM_SETTINGS = 207,

@@ -280,6 +280,62 @@ namespace Velsavo.Enapi.Models
     public enum EnapiDebug : byte
     {
         [System.ComponentModel.Description("Off")]
-        Off = 0
+        Off = 0,
+        /// <summary>
+        /// Extended debug packets (extension table 4.1) are sent over the wired link.
+        /// </summary>
+        [System.ComponentModel.Description("On")]
+        On = 1
+    }
+
+    /// <summary>
+    /// Antenna gain options of a repeater, in whole dBi.
+    /// </summary>
+    public enum EnapiAntennaGain : byte
+    {
+        Gain0DbOption = 0,
+        Gain1DbOption = 1,
+        Gain2DbOption = 2,
+        Gain3DbOption = 3,
+        Gain4DbOption = 4,
+        Gain5DbOption = 5,
+        Gain6DbOption = 6,
+        Gain7DbOption = 7,
+        Gain8DbOption = 8,
+        Gain9DbOption = 9,
+        Gain10DbOption = 10,
+        Gain11DbOption = 11,
+        Gain12DbOption = 12,
+        Gain13DbOption = 13,
+        Gain14DbOption = 14,
+        Gain15DbOption = 15,
+        /// <summary>The device doesn't know its antenna, so the gain can't be set.</summary>
+        UnknownAntennaType = 0xFF,
+    }
+
+    /// <summary>
+    /// Hardware models, as the version reply gives them.
+    /// </summary>
+    public enum EnapiHwModel : ushort
+    {
+        E3 = 1,
+    }
+
+    /// <summary>
+    /// Hardware versions of a model; E3_Mbus is the E3 variant that doesn't send sensor version and
+    /// device type (see EnapiSensorRoutingMeter.ToBytes).
+    /// </summary>
+    public enum EnapiHwVersion : ushort
+    {
+        E3_Mbus = 1,
+    }
+
+    /// <summary>
+    /// The first firmware (SVN) that supports a feature.
+    /// </summary>
+    public enum EnapiMinVersionForm : ushort
+    {
+        /// <summary>Sensor version and device type in the routing table (see EnapiSensorRoutingMeter.ToBytes).</summary>
+        DeviceTypeMessage_fromSvn = 1006,
     }
 }

@@ -47,12 +47,11 @@ namespace Velsavo.Enapi.QueryObjects
         internal override UInt32 ProcessResponse(EnapiVersion version, Byte[] dataBytes, UInt32 dataBytesOffset)
         {
             // No fixed length is passed because the reply carries variable-length strings.
-            ValidateResponseData(dataBytes, dataBytesOffset, EnapiCommand.Create(EnapiBaseCommand.ENAPI_MQTT_SETTINGS));
+            var packetLength = ValidateResponseData(dataBytes, dataBytesOffset, EnapiCommand.Create(EnapiBaseCommand.ENAPI_MQTT_SETTINGS));
 
-            // The text after the command and length bytes is split on NUL into at most four parts.
-            // Everything after the third NUL, including any trailing NUL, stays in the fourth
-            // part.
-            var values = Encoding.UTF8.GetString(dataBytes, (Int32)dataBytesOffset + 2, dataBytes.Length - ((Int32)dataBytesOffset + 2)).Split(new Char[] { (Char)0x00 }, 4);
+            // The text after the command and length bytes, up to the NUL that ends the password,
+            // is split on NUL into at most four parts.
+            var values = Encoding.UTF8.GetString(dataBytes, (Int32)dataBytesOffset + 2, (Int32)packetLength - 3).Split(new Char[] { (Char)0x00 }, 4);
 
             // A reply with fewer than three NULs gives fewer than four parts and is rejected
             // below.

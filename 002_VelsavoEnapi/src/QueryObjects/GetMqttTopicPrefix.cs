@@ -38,13 +38,13 @@ namespace Velsavo.Enapi.QueryObjects
 
             // The payload spans startByte to the end of the bytes read; for example with offset 0,
             // 20 bytes read and startByte 4, the decoded length is 16. A split count of 1 gives
-            // back one string with any terminating null still in it.
+            // back one string; its terminating null is cut off below.
             var dataStrings = System.Text.Encoding.UTF8.GetString(dataBytes, Convert.ToInt32(startByte), Convert.ToInt32(dataBytesOffset + nrOfBytesRead - startByte)).Split(new[] { '\0' }, 1);
             // With a count of 1 the split always gives exactly one element, so this branch is the
             // one taken.
             if(dataStrings != null && dataStrings.Length == 1)
             {
-                this.Prefix = dataStrings[0];
+                this.Prefix = dataStrings[0].TrimEnd('\0');
             }
             else
             {

@@ -34,12 +34,14 @@ namespace Velsavo.Enapi.QueryObjects
         internal override UInt32 ProcessResponse(EnapiVersion version, Byte[] dataBytes, UInt32 dataBytesOffset)
         {
             UInt32 index;
-            UInt32 headerDataLength = this.ValidateResponseData(dataBytes, dataBytesOffset, EnapiCommand.Create(EnapiExtentionTable3Command.ENAPI_CA_FILE_HEADER), out index, 1);
+            UInt32 length;
+            UInt32 headerDataLength = this.ValidateResponseData(dataBytes, dataBytesOffset, EnapiCommand.Create(EnapiExtentionTable3Command.ENAPI_CA_FILE_HEADER), out index, out length, 1);
 
             if (!EnumHelper.IsValidMember<EnapiCertificateType>(dataBytes[index]))
                 throw new EnapiCertificateTypeNotSupportedException(this.RequestedCommand, dataBytes[index]);
+            if (length < 9)
+                throw new EnapiCommandValidationFailedException(this.RequestedCommand, "Not enough bytes in payload!");
 
-            this.ValidateResponseData(dataBytes, dataBytesOffset, EnapiCommand.Create(EnapiExtentionTable3Command.ENAPI_CA_FILE_HEADER), 9);
             this.Header = new EnapiCertificateFileHeader()
             {
                 Type = (EnapiCertificateType)dataBytes[index],
