@@ -44,7 +44,6 @@ namespace Velsavo.DeviceStandIn
             // Configuration window: 600 seconds.
             Setting(B.ENAPI_MODEM_CONFIG_UPTIME, B.ENAPI_SET_MODEM_CONFIG_UPTIME, new byte[] { 0x02, 0x58 });
             Setting(B.ENAPI_INTERNET_SETTINGS, B.ENAPI_SET_INTERNET_SETTINGS, Text("internet", "pool.ntp.org"));
-            Setting(B.ENAPI_INTERNET_SECURITY, B.ENAPI_SET_INTERNET_SECURITY, new[] { (byte)EnapiTls.UseTls12, (byte)EnapiAuthmode.None, (byte)0 });
             Setting(B.ENAPI_NETWORK_INTERFACE_POLICY, B.ENAPI_SET_NETWORK_INTERFACE_POLICY, new[] { (byte)EnapiNetworkInterfacePolicy.Dhcp });
             Setting(B.ENAPI_NETWORK_INTERFACE_TYPE, null, new[] { (byte)EnapiNetworkInterfaceType.Ethernet });
             Setting(B.ENAPI_USED_NETWORK_INTERFACE_TYPE, null, new[] { (byte)EnapiUsedNetworkInterfaceType.Gprs });

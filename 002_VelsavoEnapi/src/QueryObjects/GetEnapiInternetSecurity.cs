@@ -6,7 +6,8 @@ using Velsavo.Enapi.Models;
 namespace Velsavo.Enapi.QueryObjects
 {
     /// <summary>
-    /// Reads the internet security: [TLS] and, on firmware that has them, [auth mode] [SNI].
+    /// Reads the internet security: [TLS] and, on firmware that has them, [auth mode] [SNI]. It is
+    /// the TLS command (GetEnapiTls) with the further bytes.
     /// </summary>
     internal class GetEnapiInternetSecurity : AbstractEnapiQueryObject
     {
@@ -14,14 +15,14 @@ namespace Velsavo.Enapi.QueryObjects
 
         internal override Byte[] GenerateRequest(EnapiVersion version)
         {
-            return this.GenerateRequestMemoryStream(EnapiCommand.Create(EnapiBaseCommand.ENAPI_INTERNET_SECURITY)).ToArray();
+            return this.GenerateRequestMemoryStream(EnapiCommand.Create(EnapiBaseCommand.ENAPI_GET_TLS)).ToArray();
         }
 
         internal override UInt32 ProcessResponse(EnapiVersion version, Byte[] dataBytes, UInt32 dataBytesOffset)
         {
             UInt32 index;
             UInt32 length;
-            UInt32 headerDataLength = this.ValidateResponseData(dataBytes, dataBytesOffset, EnapiCommand.Create(EnapiBaseCommand.ENAPI_INTERNET_SECURITY), out index, out length, 1);
+            UInt32 headerDataLength = this.ValidateResponseData(dataBytes, dataBytesOffset, EnapiCommand.Create(EnapiBaseCommand.ENAPI_GET_TLS), out index, out length, 1);
 
             this.InternetSecurity = new EnapiInternetSecurity()
             {
@@ -54,7 +55,7 @@ namespace Velsavo.Enapi.QueryObjects
             if (this.InternetSecurity.SNI.HasValue)
                 valueBytes.WriteByte(Convert.ToByte(this.InternetSecurity.SNI.Value));
 
-            MemoryStream stream = this.GenerateRequestMemoryStream(EnapiCommand.Create(EnapiBaseCommand.ENAPI_SET_INTERNET_SECURITY, Convert.ToUInt32(valueBytes.Length)));
+            MemoryStream stream = this.GenerateRequestMemoryStream(EnapiCommand.Create(EnapiBaseCommand.ENAPI_SET_TLS, Convert.ToUInt32(valueBytes.Length)));
             valueBytes.WriteTo(stream);
             return stream.ToArray();
         }

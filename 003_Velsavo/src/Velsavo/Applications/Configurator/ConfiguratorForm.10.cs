@@ -844,7 +844,7 @@ namespace Velsavo.Applications.Configurator
             {
                 try
                 {
-                    EnapiModemTransportType? modemStackSelectionValue = comboConfigureRepeaterModemTransportType.SelectedValue as EnapiModemTransportType?;
+                    EnapiModemTransportType? modemStackSelectionValue = (EnapiModemTransportType?)(comboConfigureRepeaterModemTransportType.SelectedValue as byte?);
                     // GPRS is the fallback when the selection is not a valid member.
                     EnapiModemTransportType modemStackSelection = EnapiModemTransportType.GPRS;
                     if (EnumHelper.IsValidMember<EnapiModemTransportType>(modemStackSelectionValue))
