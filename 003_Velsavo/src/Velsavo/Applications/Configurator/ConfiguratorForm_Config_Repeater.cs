@@ -80,12 +80,12 @@ namespace Velsavo.Applications.Configurator
 
         private void comboConfigureRepeaterTls_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // Falls back to Disabled when the selection is missing, not an EnapiTls, or not a
+            // Falls back to Disabled when the selection is missing, not an EnapiTls value, or not a
             // defined member, so the warning shows in every unclear case.
             var value = EnapiTls.Disabled;
             try
             {
-                if (comboConfigureRepeaterTls.SelectedValue is EnapiTls cfgValue && EnumHelper.IsValidMember(cfgValue)) value = cfgValue;
+                if (comboConfigureRepeaterTls.SelectedValue is byte cfgValue && EnumHelper.IsValidMember<EnapiTls>(cfgValue)) value = (EnapiTls)cfgValue;
             }
             catch (Exception)
             {
