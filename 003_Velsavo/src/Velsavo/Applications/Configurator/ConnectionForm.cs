@@ -38,18 +38,6 @@ namespace Velsavo.Applications.Configurator
 
 
             // Populate combo boxes if we need to
-            if (this.comboLanguage.DataSource == null)
-            {
-                // The keys must be valid culture names, because the language handler passes them
-                // to new CultureInfo.
-                Dictionary<string, string> cultures = new Dictionary<string, string>();
-                cultures.Add("en", "English");
-                cultures.Add("de", "Deutsch");
-                this.comboLanguage.DataSource = new BindingSource(cultures, null);
-                this.comboLanguage.DisplayMember = "Value";
-                this.comboLanguage.ValueMember = "Key";
-            }
-
             if (this.comboUartType.DataSource == null)
             {
                 this.comboUartType.DisplayMember = "Description";
@@ -69,6 +57,20 @@ namespace Velsavo.Applications.Configurator
                 this.comboMqttQoS.DisplayMember = "Description";
                 this.comboMqttQoS.ValueMember = "Value";
                 this.comboMqttQoS.DataSource = EnumHelper.GetDescriptionDataSourceForEnum(typeof(MqttConfigurationQoS));
+            }
+
+            // Last, because Mono raises SelectedIndexChanged when DataSource is set, and the
+            // language handler reads comboMqttTls.
+            if (this.comboLanguage.DataSource == null)
+            {
+                // The keys must be valid culture names, because the language handler passes them
+                // to new CultureInfo.
+                Dictionary<string, string> cultures = new Dictionary<string, string>();
+                cultures.Add("en", "English");
+                cultures.Add("de", "Deutsch");
+                this.comboLanguage.DataSource = new BindingSource(cultures, null);
+                this.comboLanguage.DisplayMember = "Value";
+                this.comboLanguage.ValueMember = "Key";
             }
 
 
