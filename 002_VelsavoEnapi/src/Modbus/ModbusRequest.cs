@@ -7,6 +7,9 @@ namespace Velsavo.Modbus.Models
     /// </summary>
     public enum ModbusFunctionCode : byte
     {
+        /// <summary>No request in this slot (the Modbus master tab shows empty rows with it).</summary>
+        [System.ComponentModel.Description("-")]
+        None = 0,
         [System.ComponentModel.Description("Read coils")]
         ReadCoils = 1,
         [System.ComponentModel.Description("Read discrete inputs")]

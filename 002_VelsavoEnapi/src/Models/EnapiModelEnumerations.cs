@@ -222,7 +222,10 @@ namespace Velsavo.Enapi.Models
     public enum EnapiModbusMasterSettingBaudrate : byte
     {
         [System.ComponentModel.Description("Automatic")]
-        Automatic = 0
+        Automatic = 0,
+        /// <summary>No setting in this slot (the Modbus master tab shows empty rows with it).</summary>
+        [System.ComponentModel.Description("-")]
+        NotSet = 255
     }
 
     /// <summary>
@@ -231,7 +234,10 @@ namespace Velsavo.Enapi.Models
     public enum EnapiModbusMasterSettingParity : byte
     {
         [System.ComponentModel.Description("Even")]
-        Even = 0
+        Even = 0,
+        /// <summary>No setting in this slot (the Modbus master tab shows empty rows with it).</summary>
+        [System.ComponentModel.Description("-")]
+        NotSet = 255
     }
 
     /// <summary>
@@ -240,7 +246,10 @@ namespace Velsavo.Enapi.Models
     public enum EnapiModbusMasterSettingStopbits : byte
     {
         [System.ComponentModel.Description("One or two")]
-        OneTwo = 0
+        OneTwo = 0,
+        /// <summary>No setting in this slot (the Modbus master tab shows empty rows with it).</summary>
+        [System.ComponentModel.Description("-")]
+        NotSet = 255
     }
 
     /// <summary>
@@ -249,7 +258,10 @@ namespace Velsavo.Enapi.Models
     public enum EnapiModbusMasterSettingResponseType : byte
     {
         [System.ComponentModel.Description("Variable")]
-        Variable = 0
+        Variable = 0,
+        /// <summary>No setting in this slot (the Modbus master tab shows empty rows with it).</summary>
+        [System.ComponentModel.Description("-")]
+        NotSet = 255
     }
 
     /// <summary>
