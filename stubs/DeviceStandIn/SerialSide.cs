@@ -64,7 +64,7 @@ namespace Velsavo.DeviceStandIn
                 // The dongle takes the telegram (ACK), sends it, and outputs what the device answers.
                 yield return Device.Reply(EnapiBaseCommand.ENAPI_ACK);
                 var answer = Radio.AnswerQuery(request.Skip(1).ToArray(), Remotes);
-                Device.Log($"Dongle relays a query by radio -> {(answer == null ? "no answer" : "answer")}");
+                Device.Log($"Dongle relays a query by radio -> {(answer == null ? "no answer: " + ByteHelper.ByteArrayToHexString(request, 0, "", " ") : "answer")}");
                 if (answer != null) yield return DonglePacket(answer, -62);
                 yield break;
             }

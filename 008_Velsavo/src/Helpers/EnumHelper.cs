@@ -50,8 +50,21 @@ namespace Velsavo.Helpers
         /// </summary>
         public static IList GetDescriptionDataSourceForEnum(Type enumType) =>
             Enum.GetValues(enumType).Cast<Enum>().Distinct()
-                .Select(value => new { Description = value.GetDescriptionFromEnumValue(), Value = value })
+                .Select(value => new DescriptionValue { Description = value.GetDescriptionFromEnumValue(), Value = value })
                 .ToList();
+
+        /// <summary>
+        /// An item of <see cref="GetDescriptionDataSourceForEnum"/>. It equals its member too, so a
+        /// combo box can select it through SelectedItem = member.
+        /// </summary>
+        public class DescriptionValue
+        {
+            public string Description { get; set; }
+            public Enum Value { get; set; }
+            public override bool Equals(object obj) => Equals(Value, (obj as DescriptionValue)?.Value ?? obj);
+            public override int GetHashCode() => Value.GetHashCode();
+            public override string ToString() => Description;
+        }
 
         /// <summary>
         /// The enumeration member whose [Description] text (or name) is the given text.

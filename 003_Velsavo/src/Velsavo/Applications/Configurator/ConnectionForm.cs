@@ -138,15 +138,15 @@ namespace Velsavo.Applications.Configurator
                     // Wired is checked after dongle, so when both are saved the wired type and
                     // port win.
                     this.comboUartType.SelectedItem = VelsavoConnectionUartType.Dongle;
-                    // comboUartPorts is filled through Items, not a DataSource, so setting
-                    // SelectedValue here may not change the selected port.
-                    this.comboUartPorts.SelectedValue = lastConnectionConfiguration.LastUsedDongleSerialConfiguration.PortName;
+                    // comboUartPorts is filled through Items, not a DataSource, so the port is
+                    // selected as an item.
+                    this.comboUartPorts.SelectedItem = lastConnectionConfiguration.LastUsedDongleSerialConfiguration.PortName;
                 }
 
                 if (lastConnectionConfiguration.LastUsedWiredSerialConfiguration != null)
                 {
                     this.comboUartType.SelectedItem = VelsavoConnectionUartType.Wired;
-                    this.comboUartPorts.SelectedValue = lastConnectionConfiguration.LastUsedWiredSerialConfiguration.PortName;
+                    this.comboUartPorts.SelectedItem = lastConnectionConfiguration.LastUsedWiredSerialConfiguration.PortName;
                 }
 
                 this.checkConnectSaveCredentials.Checked = lastConnectionConfiguration.SaveCredentials;
