@@ -86,7 +86,9 @@ namespace Velsavo.DeviceStandIn
                     {
                         // A device answers a moment later (the program waits for an ACK only after its write).
                         Thread.Sleep(20);
-                        var bytes = Encode(packet);
+                        // An extra delimiter first: a reader left with half a frame (a line opened
+                        // mid-frame) then still finds the start of this one.
+                        var bytes = new[] { EnapiHelper.PACKET_START_STOP_BYTE }.Concat(Encode(packet)).ToArray();
                         output.Write(bytes, 0, bytes.Length);
                         output.Flush();
                     }
