@@ -379,11 +379,25 @@ namespace Velsavo.Applications.Configurator
             // Do packet sniffer checks
             if (this.PacketSnifferActive)
             {
-                // Rebinding has to happen on the grid's thread, because this handler runs on the
-                // communicator's thread.
+                // The table behind the grid (and its filters) is changed on the grid's thread,
+                // because this handler runs on the communicator's thread.
                 this.dataGridCompleteLog.BeginInvoke(new MethodInvoker(() =>
                 {
-                    this.dataGridCompleteLog.DataSource = this.ReceivedDataPackets;
+                    var row = this.AllReceivedDataPacketsDataTable.NewRow();
+                    foreach (string fragment in ReceivedDataPackage.AllFragments)
+                        row.SetField(fragment, receivedDataPackage.GetFragment(fragment));
+                    this.AllReceivedDataPacketsDataTable.Rows.Add(row);
+
+                    // The latest packet of each meter (and router) replaces its earlier row in place.
+                    var latest = this.OnlyLatestReceivedDataPacketsDataTable;
+                    var previous = latest.AsEnumerable().FirstOrDefault(r =>
+                        Equals(r[ReceivedDataPackage.FRAGMENT_LINKHEADER_MANUFACTURER_CODE], row[ReceivedDataPackage.FRAGMENT_LINKHEADER_MANUFACTURER_CODE]) &&
+                        Equals(r[ReceivedDataPackage.FRAGMENT_LINKHEADER_SERIAL], row[ReceivedDataPackage.FRAGMENT_LINKHEADER_SERIAL]) &&
+                        Equals(r[ReceivedDataPackage.FRAGMENT_ROUTINGHEADER_LAST_ROUTED_BY], row[ReceivedDataPackage.FRAGMENT_ROUTINGHEADER_LAST_ROUTED_BY]));
+                    var latestRow = latest.NewRow();
+                    latestRow.ItemArray = row.ItemArray;
+                    if (previous == null) latest.Rows.Add(latestRow);
+                    else { var index = latest.Rows.IndexOf(previous); latest.Rows.Remove(previous); latest.Rows.InsertAt(latestRow, index); }
                 }));
 
                 // If this is a new "meter", let's list it, so we can instantly control
@@ -402,7 +416,10 @@ namespace Velsavo.Applications.Configurator
                     this.ReceivedMeters.Add(receivedMeter);
                     this.dataGridMeters.BeginInvoke(new MethodInvoker(() =>
                     {
-                        this.dataGridMeters.DataSource = this.ReceivedMeters;
+                        var row = this.ReceivedMetersDataTable.NewRow();
+                        foreach (string fragment in GenericMeterTableEntity.AllReceivedMeterFragments)
+                            row.SetField(fragment, receivedMeter.GetFragment(fragment));
+                        this.ReceivedMetersDataTable.Rows.Add(row);
                     }));
                 }
 
