@@ -18,13 +18,7 @@ namespace Velsavo.Tests
     /// </summary>
     public class CommunicatorModemTests
     {
-        private static async Task<(EnapiWiredCommunicator, Device)> Connect()
-        {
-            var device = new Device(DeviceKind.Bridge, "12345678");
-            var communicator = new EnapiWiredCommunicator(new StandInTransport(device)) { TimeoutMillis = 2000 };
-            Assert.True(await communicator.Connect(new SerialConfiguration("/dev/ttyStandIn")));
-            return (communicator, device);
-        }
+        private static Task<(EnapiWiredCommunicator, Device)> Connect() => StandInTransport.Connect(DeviceKind.Bridge);
 
         [Fact]
         public async Task ModemSettingsAreSetAndReadBack()

@@ -19,13 +19,7 @@ namespace Velsavo.Tests
     /// </summary>
     public class CommunicatorTablesTests
     {
-        private static async Task<(EnapiWiredCommunicator, Device)> Connect(DeviceKind kind = DeviceKind.Repeater, ushort? hwModel = null)
-        {
-            var device = new Device(kind, "12345678", hwModel);
-            var communicator = new EnapiWiredCommunicator(new StandInTransport(device)) { TimeoutMillis = 2000 };
-            Assert.True(await communicator.Connect(new SerialConfiguration("/dev/ttyStandIn")));
-            return (communicator, device);
-        }
+        private static Task<(EnapiWiredCommunicator, Device)> Connect(DeviceKind kind = DeviceKind.Repeater, ushort? hwModel = null) => StandInTransport.Connect(kind, hwModel);
 
         [Fact]
         public async Task DeviceTypeSuppressionTimersAreAddedReadAndDeleted()

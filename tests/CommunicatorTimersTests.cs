@@ -16,13 +16,7 @@ namespace Velsavo.Tests
     /// </summary>
     public class CommunicatorTimersTests
     {
-        private static async Task<(EnapiWiredCommunicator, Device)> Connect(DeviceKind kind = DeviceKind.Repeater)
-        {
-            var device = new Device(kind, "12345678");
-            var communicator = new EnapiWiredCommunicator(new StandInTransport(device)) { TimeoutMillis = 2000 };
-            Assert.True(await communicator.Connect(new SerialConfiguration("/dev/ttyStandIn")));
-            return (communicator, device);
-        }
+        private static Task<(EnapiWiredCommunicator, Device)> Connect(DeviceKind kind = DeviceKind.Repeater) => StandInTransport.Connect(kind);
 
         [Fact]
         public async Task TimersAreSetAndReadBack()

@@ -37,6 +37,15 @@ namespace Velsavo.Tests
             return Task.FromResult(true);
         }
 
+        /// <summary>A wired communicator connected to a new stand-in device.</summary>
+        public static async Task<(EnapiWiredCommunicator, Device)> Connect(DeviceKind kind = DeviceKind.Repeater, ushort? hwModel = null)
+        {
+            var device = new Device(kind, "12345678", hwModel);
+            var communicator = new EnapiWiredCommunicator(new StandInTransport(device)) { TimeoutMillis = 2000 };
+            if (!await communicator.Connect(new SerialConfiguration("/dev/ttyStandIn"))) throw new System.Exception("Connect failed");
+            return (communicator, device);
+        }
+
         /// <summary>Hands a packet from the device to the program: framed, in order, 20 ms later (as the device would).</summary>
         public void Send(byte[] packet)
         {
