@@ -133,21 +133,17 @@ namespace Velsavo.Enapi.Models
     }
 
     /// <summary>
-    /// The wM-Bus antenna in use (2 bits). Internal and VGate name the same antennas as
-    /// AntennaInternal and AntennaBalanced.
+    /// The wM-Bus antenna in use (2 bits). The antenna combo takes its index from the values'
+    /// order: External, Internal, Balanced, without duplicates.
     /// </summary>
     public enum EnapiWmbusAntenna : byte
     {
-        [System.ComponentModel.Description("Internal antenna")]
-        AntennaInternal = 0,
-        [System.ComponentModel.Description("Internal antenna")]
-        Internal = 0,
         [System.ComponentModel.Description("External antenna")]
-        AntennaExternal = 1,
+        AntennaExternal = 0,
+        [System.ComponentModel.Description("Internal antenna")]
+        AntennaInternal = 1,
         [System.ComponentModel.Description("Balanced antenna (VGate)")]
-        AntennaBalanced = 2,
-        [System.ComponentModel.Description("Balanced antenna (VGate)")]
-        VGate = 2
+        AntennaBalanced = 2
     }
 
     /// <summary>

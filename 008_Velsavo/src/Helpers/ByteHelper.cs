@@ -39,12 +39,13 @@ namespace Velsavo.Helpers
             Convert.ToString(value, 2).PadLeft(8, '0');
 
         /// <summary>
-        /// Parse hexadecimal text (white space and a "0x" prefix are ignored) into bytes.
+        /// Parse hexadecimal text (white space, brackets and "0x" prefixes, as ByteArrayToHexString
+        /// writes them, are ignored) into bytes.
         /// </summary>
         public static byte[] HexStringToBytes(this string hex)
         {
-            var text = new string(hex.Where(c => !char.IsWhiteSpace(c)).ToArray());
-            if (text.StartsWith("0x", StringComparison.OrdinalIgnoreCase)) text = text.Substring(2);
+            var text = new string(hex.Where(c => !char.IsWhiteSpace(c) && c != '[' && c != ']').ToArray());
+            text = text.Replace("0x", "").Replace("0X", "");
             if (text.Length % 2 != 0) throw new FormatException($"Odd number of hexadecimal digits: {hex}");
             var bytes = new byte[text.Length / 2];
             for (int i = 0; i < bytes.Length; i++)

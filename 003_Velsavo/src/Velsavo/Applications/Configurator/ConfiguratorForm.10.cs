@@ -456,7 +456,7 @@ namespace Velsavo.Applications.Configurator
                     object value = comboConfigRepeaterWmbusAntenna.SelectedValue;
                     // Internal is used when the selected value is not a valid EnapiWmbusAntenna
                     // member.
-                    EnapiWmbusAntenna wmbusAntenna = EnapiWmbusAntenna.Internal;
+                    EnapiWmbusAntenna wmbusAntenna = EnapiWmbusAntenna.AntennaInternal;
                     if (EnumHelper.IsValidMember<EnapiWmbusAntenna>(value))
                     {
                         wmbusAntenna = (EnapiWmbusAntenna)(value);
@@ -464,7 +464,7 @@ namespace Velsavo.Applications.Configurator
 
                     // VGate needs extended antenna support. The message thrown here ends up as the
                     // inner exception under InvalidWmbusAntenna.
-                    if (!repeater.SupportExtendedWmbusAntenna && (wmbusAntenna == EnapiWmbusAntenna.VGate))
+                    if (!repeater.SupportExtendedWmbusAntenna && (wmbusAntenna == EnapiWmbusAntenna.AntennaBalanced))
                     {
                         throw new Exception($"Unsupported extended option: {wmbusAntenna}");
                     }

@@ -417,6 +417,7 @@ namespace Velsavo.Applications.Configurator
                     this.dataGridMeters.BeginInvoke(new MethodInvoker(() =>
                     {
                         var row = this.ReceivedMetersDataTable.NewRow();
+                        row.SetField("Filtered", false);
                         foreach (string fragment in GenericMeterTableEntity.AllReceivedMeterFragments)
                             row.SetField(fragment, receivedMeter.GetFragment(fragment));
                         this.ReceivedMetersDataTable.Rows.Add(row);

@@ -795,7 +795,7 @@ namespace Velsavo.Applications.Configurator
         private void ConfiguratorForm_FormClosing(object sender, FormClosingEventArgs e)
         {
             // Keep a forced close here, since the modbus master thread is producing new meter readings, thereby preventing the form from being closed
-            Application.Exit();
+            if (e.CloseReason != CloseReason.ApplicationExitCall) Application.Exit();
         }
 
         private void btnLoadAndAddEncryptionKeys_Click(object sender, EventArgs e)
@@ -872,6 +872,7 @@ namespace Velsavo.Applications.Configurator
 
         private void btnClearEncryptionKeys_Click(object sender, EventArgs e)
         {
+            EncryptionKeys.Clear();
             EncryptionKeysDataTable.Clear();
         }
 

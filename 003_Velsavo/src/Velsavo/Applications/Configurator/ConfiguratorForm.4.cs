@@ -298,7 +298,7 @@ namespace Velsavo.Applications.Configurator
             dataGridExtendedDebugLog.AutoGenerateColumns = true;
 
             // === Extended Debug selection === //
-            foreach (EnapiExtentionTable3Command command in EnumHelper.GetEnumValues<EnapiExtentionTable3Command>())
+            foreach (EnapiExtentionTable41Command command in EnumHelper.GetEnumValues<EnapiExtentionTable41Command>())
             {
                 // Every command starts ticked.
                 chkBoxListExtendedDebugCommands.Items.Add(command, true);

@@ -641,6 +641,9 @@ namespace Velsavo.Applications.Configurator
             // (and in addition, to) "SetControlChanged" so that it doesn't mark anything as changed just by reading the
             // repeater.
             updateAutolockStatusAccessGroups(repeater);
+            // Number of the access password to change: access groups 1 to 3.
+            if (comboConfigRepeaterNewAccessPasswordNumber.DataSource == null)
+                comboConfigRepeaterNewAccessPasswordNumber.DataSource = new byte[] { 1, 2, 3 };
 
             // Route Related
             if (repeater.SupportMaxHops)
