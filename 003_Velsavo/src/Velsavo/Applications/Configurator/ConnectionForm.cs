@@ -139,14 +139,14 @@ namespace Velsavo.Applications.Configurator
                     // port win.
                     this.comboUartType.SelectedItem = VelsavoConnectionUartType.Dongle;
                     // comboUartPorts is filled through Items, not a DataSource, so the port is
-                    // selected as an item.
-                    this.comboUartPorts.SelectedItem = lastConnectionConfiguration.LastUsedDongleSerialConfiguration.PortName;
+                    // selected as an item; a port that is gone leaves Auto selected.
+                    if (this.comboUartPorts.Items.Contains(lastConnectionConfiguration.LastUsedDongleSerialConfiguration.PortName)) this.comboUartPorts.SelectedItem = lastConnectionConfiguration.LastUsedDongleSerialConfiguration.PortName;
                 }
 
                 if (lastConnectionConfiguration.LastUsedWiredSerialConfiguration != null)
                 {
                     this.comboUartType.SelectedItem = VelsavoConnectionUartType.Wired;
-                    this.comboUartPorts.SelectedItem = lastConnectionConfiguration.LastUsedWiredSerialConfiguration.PortName;
+                    if (this.comboUartPorts.Items.Contains(lastConnectionConfiguration.LastUsedWiredSerialConfiguration.PortName)) this.comboUartPorts.SelectedItem = lastConnectionConfiguration.LastUsedWiredSerialConfiguration.PortName;
                 }
 
                 this.checkConnectSaveCredentials.Checked = lastConnectionConfiguration.SaveCredentials;
