@@ -36,6 +36,7 @@ namespace Velsavo.Tests
         private string fileToOpen;
         private ConfiguratorForm form;
         private Device device;
+        private StandInTransport transport;
 
         /// <summary>
         /// One UI thread for all: Mono's WindowsFormsSynchronizationContext marshals through a control
@@ -134,7 +135,8 @@ namespace Velsavo.Tests
         private void OpenForm(DeviceKind kind, string id = "12345678")
         {
             device = new Device(kind, id);
-            Show(new EnapiWiredCommunicator(new StandInTransport(device)) { TimeoutMillis = 2000 });
+            transport = new StandInTransport(device);
+            Show(new EnapiWiredCommunicator(transport) { TimeoutMillis = 2000 });
             // On a wired link the form first asks for the extended debug state (Busy meanwhile).
             Until(() => !Worker("bgwConfigExtendedDebugCheck").IsBusy && Mode == "Disconnected", "the form");
         }
@@ -199,6 +201,36 @@ namespace Velsavo.Tests
         }
 
         [Fact]
+        public void BoxesHiddenForOneDeviceShowForTheNextThatHasThem()
+        {
+            OnUiThread(() =>
+            {
+                // Visible is true only while the box's tab pages show.
+                Func<CheckBox, bool> shown = box =>
+                {
+                    for (Control c = box; c != null; c = c.Parent)
+                        if (c is TabPage page) ((TabControl)page.Parent).SelectedTab = page;
+                    return box.Visible;
+                };
+                // A repeater has Append RSSI and no sound indications, a bridge the other way round.
+                OpenForm(DeviceKind.Repeater);
+                ConnectRepeater();
+                var sound = Get<CheckBox>("checkConfigRepeaterSoundIndications");
+                var rssi = Get<CheckBox>("checkConfigRepeaterAppendRssi");
+                Assert.False(shown(sound));
+                foreach (var kind in new[] { DeviceKind.Bridge, DeviceKind.Repeater })
+                {
+                    Click("btnDisconnectRepeater_Click");
+                    Until(() => !Worker("bgwConfigRepeaterDisconnect").IsBusy && Mode == "Disconnected", "the disconnect");
+                    device = transport.Side.Device = new Device(kind, device.Id);
+                    ConnectRepeater();
+                    Assert.True(shown(kind == DeviceKind.Bridge ? sound : rssi), kind.ToString());
+                    Assert.False(shown(kind == DeviceKind.Bridge ? rssi : sound), kind.ToString());
+                }
+            });
+        }
+
+        [Fact]
         public void ApplyWritesAChangedSettingToTheRepeater()
         {
             OnUiThread(() =>
@@ -247,6 +279,45 @@ namespace Velsavo.Tests
         }
 
         [Fact]
+        public void DeleteSelectedRemovesJustTheTickedRows()
+        {
+            var csv = Path.GetTempFileName();
+            File.WriteAllText(csv, "ManufacturerCode;IdentificationNumber\nLAS;11223344\nKAM;55667788\n");
+            try
+            {
+                OnUiThread(() =>
+                {
+                    OpenForm(DeviceKind.Bridge);
+                    ConnectRepeater();
+                    var timers = device.DeviceTypeSuppressionTimers;
+                    timers.Slots[0] = new[] { (byte)MbusDeviceType.ROOM_SENSOR, (byte)1 };
+                    timers.Slots[3] = new[] { (byte)MbusDeviceType.SMOKE_DETECTOR, (byte)2 };
+                    Click("btnConfigRepeaterDeviceTypeSuppressionTimersGetAll_Click");
+                    Finished("bgwConfigRepeaterDeviceTypeSuppressionTimersGetAll", "GetAllDeviceTypeSuppressionTimersSuccessful");
+                    Get<TextBox>("txtConfigRepeaterManualMetersImportFilename").Text = csv;
+                    Click("btnConfigRepeaterManualMetersImport_Click");
+                    Finished("bgwConfigRepeaterManualMetersAdd", "AddedManualMetersSuccessfully");
+
+                    // The user ticks the second row of each table; the first stays as it was made.
+                    var timerGrid = Get<DataGridView>("dataGridConfigRepeaterDeviceTypeSuppressionTimers");
+                    timerGrid.Rows[1].Cells["Selected"].Value = true;
+                    Click("btnConfigRepeaterDeviceTypeSuppressionTimersDeleteSelected_Click");
+                    Finished("bgwConfigRepeaterDeviceTypeSuppressionTimersDeleteSelected", "DeletedSelectedDeviceTypeSuppressionTimersSuccessfully");
+                    Assert.Equal(new[] { 0 }, timers.Used);
+
+                    var meterGrid = Get<DataGridView>("dataGridConfigRepeaterManualMeters");
+                    meterGrid.Rows[1].Cells["Selected"].Value = true;
+                    Click("btnConfigRepeaterManualMetersDeleteSelected_Click");
+                    Finished("bgwConfigRepeaterManualMetersDeleteSelected", "DeletedSelectedManualMetersSuccessfully");
+                    var meters = device.ManualMeters;
+                    Assert.Equal("11223344", Velsavo.Mbus.MbusHelper.BytesToIdentificationNumber(meters.Slots[Assert.Single(meters.Used)], 2));
+                    Assert.Equal(1, ((DataTable)Prop("ManualMetersDataTable")).Rows.Count);
+                });
+            }
+            finally { File.Delete(csv); }
+        }
+
+        [Fact]
         public void ManualMetersAreImportedFromCsv()
         {
             var csv = Path.GetTempFileName();
@@ -286,6 +357,26 @@ namespace Velsavo.Tests
                 Click("btnConfigPulseMeterApplyChanges_Click");
                 Finished("bgwConfigPulseMeterApplyChanges", "ChangesAppliedSuccessfully");
                 Assert.Equal(new byte[] { 0x02, 0x58 }, device.Value(B.ENAPI_TXINTERVAL_GET));
+            });
+        }
+
+        [Fact]
+        public void PulseCounterNodeTypeIsReadAndAChangeApplied()
+        {
+            OnUiThread(() =>
+            {
+                OpenForm(DeviceKind.PulseCounter, "87654321");
+                device.Values[Device.Cmd(B.ENAPI_NODE_TYPE).ToString()] = new[] { (byte)MbusDeviceType.ELECTRICITY };
+                Click("btnConfigPulseCounterConnect_Click");
+                Until(() => !Worker("bgwConfigPulseCounterConnect").IsBusy && Mode != "Busy", "the pulse counter connect");
+                Assert.Empty(dialogs);
+                var nodeType = Get<ComboBox>("comboConfigPulseCounterNodeType");
+                Assert.Equal(MbusDeviceType.ELECTRICITY, nodeType.SelectedValue);
+
+                nodeType.SelectedValue = MbusDeviceType.ROOM_SENSOR;
+                Click("btnConfigPulseCounterApplyChanges_Click");
+                Finished("bgwConfigPulseCounterApplyChanges", "ChangesAppliedSuccessfully");
+                Assert.Equal(new[] { (byte)MbusDeviceType.ROOM_SENSOR }, device.Value(B.ENAPI_NODE_TYPE));
             });
         }
 

@@ -95,6 +95,11 @@ namespace Velsavo.Applications.Configurator {
                     pulseCounter.Vif = await Communicator.SetVif(vif);
                     pulseCounter.UpdatedVif = false;
                 }
+                if (pulseCounter.UpdatedNodeType) {
+                    var nodeType = pulseCounter.NodeType;
+                    pulseCounter.NodeType = await Communicator.SetNodeType(nodeType);
+                    pulseCounter.UpdatedNodeType = false;
+                }
                 // The new key is applied before the encryption mode. The stored EncryptionKey
                 // becomes the key the device reports back, so the form shows the key now in force.
                 if (pulseCounter.UpdatedNewEncryptionKey) {
@@ -214,6 +219,13 @@ namespace Velsavo.Applications.Configurator {
                 result.UpdatedVif = HasControlChanged(comboConfigPulseCounterVifType) || HasControlChanged(comboConfigPulseCounterVifValue);
             } catch (Exception ex) {
                 throw new Exception(Velsavo.Applications.Configurator.Resources.Configurator.InvalidVifTypeValue, ex);
+            }
+            // node type
+            try {
+                result.NodeType = (MbusDeviceType)Enum.Parse(typeof(MbusDeviceType), comboConfigPulseCounterNodeType.SelectedValue?.ToString() ?? "");
+                result.UpdatedNodeType = HasControlChanged(comboConfigPulseCounterNodeType);
+            } catch (Exception ex) {
+                throw new Exception(Velsavo.Applications.Configurator.Resources.Configurator.InvalidNodeType, ex);
             }
             // pulses 0 and 1
             try {

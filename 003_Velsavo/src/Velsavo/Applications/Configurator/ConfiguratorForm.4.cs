@@ -188,7 +188,7 @@ namespace Velsavo.Applications.Configurator
             // Manual Meters specific
             
             ManualMetersDataTable = new DataTable();
-            DataColumn manualMetersEnabledDataColumn = new DataColumn("Selected", typeof(bool));
+            DataColumn manualMetersEnabledDataColumn = new DataColumn("Selected", typeof(bool)) { DefaultValue = false };
             ManualMetersDataTable.Columns.Add(manualMetersEnabledDataColumn);
             
             foreach (string fragment in GenericMeterTableEntity.AllManualMeterFragments)
@@ -238,7 +238,7 @@ namespace Velsavo.Applications.Configurator
 
             // === Repeater Device Type Suppression Timers === //
             DeviceTypeSuppressionTimersDataTable = new DataTable();
-            DataColumn deviceTypeSuppressionTimersDataColumn = new DataColumn("Selected", typeof(bool));
+            DataColumn deviceTypeSuppressionTimersDataColumn = new DataColumn("Selected", typeof(bool)) { DefaultValue = false };
             DeviceTypeSuppressionTimersDataTable.Columns.Add(deviceTypeSuppressionTimersDataColumn);
 
             foreach (string fragment in GenericMeterTableEntity.AllDeviceTypeSuppressionTimerFragments)

@@ -718,6 +718,7 @@ namespace Velsavo.Applications.Configurator
             if (repeater.SupportSoundIndications)
             {
                 lblConfigRepeaterSoundIndicationsNotSupported.Visible = false;
+                checkConfigRepeaterSoundIndications.Visible = true;
                 checkConfigRepeaterSoundIndications.Checked = (repeater.SoundIndications == EnapiSoundIndications.Enabled);
                 SetControlChanged(checkConfigRepeaterSoundIndications, repeater.UpdatedSoundIndications);
             }
@@ -731,6 +732,7 @@ namespace Velsavo.Applications.Configurator
             if (repeater.SupportAppendRssi)
             {
                 lblConfigRepeaterAppendRssiNotSupported.Visible = false;
+                checkConfigRepeaterAppendRssi.Visible = true;
                 checkConfigRepeaterAppendRssi.Checked = repeater.AppendRssi;
                 SetControlChanged(checkConfigRepeaterAppendRssi, repeater.UpdatedAppendRssi);
             }

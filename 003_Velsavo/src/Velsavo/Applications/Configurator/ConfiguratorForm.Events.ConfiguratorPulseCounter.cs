@@ -66,6 +66,7 @@ namespace Velsavo.Applications.Configurator
             var pulse0 = await Communicator.GetPulse(0);
             var pulse1 = await Communicator.GetPulse(1);
             var vif = await Communicator.GetVif();
+            var nodeType = await Communicator.GetNodeType();
             var autoLock = await Communicator.GetAutoLockStatus();
 
 
@@ -81,7 +82,8 @@ namespace Velsavo.Applications.Configurator
                AutoLock = autoLock.AutoLock,
                Pulse0 = pulse0,
                Pulse1 = pulse1,
-               Vif = vif
+               Vif = vif,
+               NodeType = nodeType
             };
          }).Wait();
       }
