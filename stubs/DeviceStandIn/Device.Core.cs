@@ -5,6 +5,7 @@ using System.Linq;
 using System.Text;
 using Velsavo.Enapi.Models;
 using Velsavo.Helpers;
+using Velsavo.Mbus.Models;
 using B = Velsavo.Enapi.Models.EnapiBaseCommand;
 
 namespace Velsavo.DeviceStandIn
@@ -18,6 +19,15 @@ namespace Velsavo.DeviceStandIn
         public byte[] VersionPayload(byte cpuIndex = 0) =>
             new[] { VersionNumber }.Concat(Svn.UnsignedShortToBytes(true)).Concat(new[] { (byte)DeviceType })
                 .Concat(HwModel.UnsignedShortToBytes(true)).Concat(HwVersion.UnsignedShortToBytes(true)).Concat(new[] { cpuIndex }).ToArray();
+
+        /// <summary>
+        /// Whether this device's manufacturer-to-route slots carry device type, version and filter suppression
+        /// after the manufacturer (as RepeaterModel.SupportExtendedManufacturersToRoute): the repeater device type,
+        /// version 11 from SVN 524 and versions 12-19, and LTE bridges (HW model 1) from SVN 1019.
+        /// </summary>
+        private bool ExtendedManufacturersToRoute =>
+            DeviceType == MbusDeviceType.RepeaterOrLangenMeter || (VersionNumber == 11 && Svn >= 524) || (VersionNumber > 11 && VersionNumber <= 19)
+            || (DeviceType == MbusDeviceType.VelsavoBridge && HwModel == 1 && Svn >= 1019);
 
         private void RegisterCore()
         {
@@ -41,8 +51,11 @@ namespace Velsavo.DeviceStandIn
 
             // Accepted repeaters: 4 slots of an identification number, FFFFFFFF when empty.
             Table(B.ENAPI_REPEATERS, B.ENAPI_SET_REPEATERS, 4, new byte[] { 0xFF, 0xFF, 0xFF, 0xFF });
-            // Manufacturers to route: 12 slots (EnapiManufacturerToRoute.MAX_NBR_OF_INDEXES) of a manufacturer code (2 bytes, then optional device type, version, filter), 0000 when empty.
-            Table(B.ENAPI_MANUFACTURES_TO_ROUTE, B.ENAPI_SET_MANUFACTURES_TO_ROUTE, 12, new byte[2]);
+            // Manufacturers to route: 12 slots (EnapiManufacturerToRoute.MAX_NBR_OF_INDEXES) of a manufacturer code (2 bytes,
+            // then optional device type, version, filter), 0000 when empty; where the version reads the extended
+            // slot, an empty one is any device type (FF), any version (FF) and any suppression (00).
+            Table(B.ENAPI_MANUFACTURES_TO_ROUTE, B.ENAPI_SET_MANUFACTURES_TO_ROUTE, 12,
+                ExtendedManufacturersToRoute ? new byte[] { 0x00, 0x00, (byte)MbusDeviceType.AnyDevice, 0xFF, (byte)EnapiManufacturerToRouteFilterSuppression.AnySuppression } : new byte[2]);
             Setting(B.ENAPI_MESSAGE_SUPRESSION_TIMER, B.ENAPI_SET_MESSAGE_SUPRESS_TIMER, new byte[] { 0 });
 
             // Suppression timer indexes: 8 timers in minutes (4 bytes, big-endian); index 0xFF asks for all.

@@ -4,6 +4,7 @@
 using System;
 using Velsavo.Enapi.Models;
 using Velsavo.Helpers;
+using Velsavo.Mbus.Models;
 using B = Velsavo.Enapi.Models.EnapiBaseCommand;
 
 namespace Velsavo.DeviceStandIn
@@ -16,6 +17,12 @@ namespace Velsavo.DeviceStandIn
         /// <summary>The device clock (UTC).</summary>
         public DateTime Clock => DateTime.UtcNow + ClockOffset;
 
+        /// <summary>
+        /// Whether this device's start time carries the weekly repetition after the weekdays (as
+        /// RepeaterModel.SupportStartTimeRepeatWeekly and EnapiStartTime.ToBytes): LTE bridges (HW model 1) from SVN 1012.
+        /// </summary>
+        private bool StartTimeRepeatWeekly => DeviceType == MbusDeviceType.VelsavoBridge && HwModel == 1 && Svn >= 1012;
+
         partial void RegisterTimers()
         {
             // Listen and pause timers (2 bytes each, big-endian, in minutes or 10-second units).
@@ -23,8 +30,11 @@ namespace Velsavo.DeviceStandIn
             // Minimum interval, maximum value.
             Setting(B.ENAPI_LISTEN_TIMER_SETTINGS, B.ENAPI_SET_LISTEN_TIMER_SETTINGS, new byte[] { 1, 60 });
             Setting(B.ENAPI_STARTUP_REED_TIMER, B.ENAPI_SET_STARTUP_REED_TIMER, new byte[] { 0x00, 0x3C });
-            // Start time 00:00 (minutes, big-endian), every day of the week.
-            Setting(B.ENAPI_START_TIME, B.ENAPI_SET_START_TIME, new byte[] { 0x00, 0x00, 0x7F });
+            // Start time 00:00 (minutes, big-endian), every day of the week; with the weekly repetition, no
+            // repeat days (FFFFFFFF) and every week (1).
+            Setting(B.ENAPI_START_TIME, B.ENAPI_SET_START_TIME, StartTimeRepeatWeekly
+                ? new byte[] { 0x00, 0x00, 0x7F, 0xFF, 0xFF, 0xFF, 0xFF, (byte)EnapiRepeatWeeklyType.OnEveryWeek }
+                : new byte[] { 0x00, 0x00, 0x7F });
             // Day of month, start time (FFFF: no monthly reading), listen time.
             Setting(B.ENAPI_MONTHLY_READING, B.ENAPI_SET_MONTHLY_READING, new byte[] { 0x00, 0xFF, 0xFF, 0x00, 0x00 });
             Setting(EnapiExtentionTable3Command.ENAPI_GET_INTERNAL_SUPPRESSION_TIMER, EnapiExtentionTable3Command.ENAPI_SET_INTERNAL_SUPPRESSION_TIMER, new byte[] { (byte)EnapiInternalSuppressionTimer.Disabled });
