@@ -246,6 +246,39 @@ namespace Velsavo.Tests
         }
 
         [Fact]
+        public void ApplyWritesJustTheEditedManufacturerSlot()
+        {
+            OnUiThread(() =>
+            {
+                OpenForm(DeviceKind.Bridge);
+                ConnectRepeater();
+                Func<Action, string> requests = edit =>
+                {
+                    var log = new StringWriter();
+                    var console = Console.Out;
+                    device.Verbose = true;
+                    Console.SetOut(log);
+                    try
+                    {
+                        edit();
+                        Click("btnConfigRepeaterApplyChanges_Click");
+                        Finished("bgwConfigRepeaterApplyChanges", "ChangesAppliedSuccessfully");
+                    }
+                    finally { Console.SetOut(console); }
+                    return log.ToString();
+                };
+                var setSlot = $"{Device.Cmd(B.ENAPI_SET_MANUFACTURES_TO_ROUTE)} [";
+                var unedited = requests(() => { });
+                Assert.DoesNotContain(setSlot, unedited);
+                Assert.DoesNotContain($"{Device.Cmd(B.ENAPI_SET_START_TIME)} [", unedited);
+
+                var edited = requests(() => Get<TextBox[]>("TxtConfigRepeaterManufacturersToRouteManufacturerCodes")[3].Text = "KAM");
+                Assert.Single(edited.Split('\n'), line => line.Contains(setSlot));
+                Assert.Contains(setSlot + "03 2D 2C", edited);
+            });
+        }
+
+        [Fact]
         public void SyncClockSetsTheRepeaterClock()
         {
             OnUiThread(() =>
