@@ -180,10 +180,25 @@ namespace Velsavo.Tests
                 {
                     connection.Show();
                     Application.DoEvents();
+                    // The language combo shows the connection window in German, then in English again.
+                    T Control<T>(string name) => (T)typeof(ConnectionForm).GetField(name, Private).GetValue(connection);
+                    var language = Control<ComboBox>("comboLanguage");
+                    var connect = Control<Button>("btnConnectTransport");
+                    language.SelectedValue = "de";
+                    Assert.Equal("Verbinden", connect.Text);
+                    language.SelectedValue = "en";
+                    Assert.Equal("Connect", connect.Text);
                 }
                 OpenForm(DeviceKind.Repeater);
                 Assert.True(form.Visible);
                 Assert.Empty(dialogs);
+                // A time picker in the custom format shows the time of day; Import lies inside its page.
+                var pickers = typeof(ConfiguratorForm).GetFields(Private).Where(f => f.FieldType == typeof(DateTimePicker))
+                    .Select(f => (DateTimePicker)f.GetValue(form)).Where(p => p.Format == DateTimePickerFormat.Custom).ToList();
+                Assert.Equal(6, pickers.Count);
+                Assert.All(pickers, p => Assert.Equal("HH:mm", p.CustomFormat));
+                var import = Get<Button>("btnConfigRepeaterManualMetersImport");
+                Assert.True(import.Parent.ClientRectangle.Contains(import.Bounds));
             });
         }
 
