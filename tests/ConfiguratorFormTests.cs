@@ -329,40 +329,36 @@ namespace Velsavo.Tests
         [Fact]
         public void DeleteSelectedRemovesJustTheTickedRows()
         {
-            var csv = Path.GetTempFileName();
-            File.WriteAllText(csv, "ManufacturerCode;IdentificationNumber\nLAS;11223344\nKAM;55667788\n");
-            try
+            OnUiThread(() =>
             {
-                OnUiThread(() =>
-                {
-                    OpenForm(DeviceKind.Bridge);
-                    ConnectRepeater();
-                    var timers = device.DeviceTypeSuppressionTimers;
-                    timers.Slots[0] = new[] { (byte)MbusDeviceType.ROOM_SENSOR, (byte)1 };
-                    timers.Slots[3] = new[] { (byte)MbusDeviceType.SMOKE_DETECTOR, (byte)2 };
-                    Click("btnConfigRepeaterDeviceTypeSuppressionTimersGetAll_Click");
-                    Finished("bgwConfigRepeaterDeviceTypeSuppressionTimersGetAll", "GetAllDeviceTypeSuppressionTimersSuccessful");
-                    Get<TextBox>("txtConfigRepeaterManualMetersImportFilename").Text = csv;
-                    Click("btnConfigRepeaterManualMetersImport_Click");
-                    Finished("bgwConfigRepeaterManualMetersAdd", "AddedManualMetersSuccessfully");
+                OpenForm(DeviceKind.Bridge);
+                ConnectRepeater();
+                var timers = device.DeviceTypeSuppressionTimers;
+                timers.Slots[0] = new[] { (byte)MbusDeviceType.ROOM_SENSOR, (byte)1 };
+                timers.Slots[3] = new[] { (byte)MbusDeviceType.SMOKE_DETECTOR, (byte)2 };
+                var meters = device.ManualMeters;
+                foreach (var (slot, man, id) in new[] { (0, "LAS", "11223344"), (1, "KAM", "55667788") })
+                    meters.Slots[slot] = Velsavo.Mbus.MbusHelper.ManufacturerCodeToBytes(man).Concat(Velsavo.Mbus.MbusHelper.IdentificationNumberToBytes(id))
+                        .Concat(new byte[] { 0xFF, 0xFF, 0 }).ToArray();
+                Click("btnConfigRepeaterDeviceTypeSuppressionTimersGetAll_Click");
+                Finished("bgwConfigRepeaterDeviceTypeSuppressionTimersGetAll", "GetAllDeviceTypeSuppressionTimersSuccessful");
+                Click("btnConfigRepeaterManualMetersGetAll_Click");
+                Finished("bgwConfigRepeaterManualMetersGetAll", "GetAllManualMetersSuccessful");
 
-                    // The user ticks the second row of each table; the first stays as it was made.
-                    var timerGrid = Get<DataGridView>("dataGridConfigRepeaterDeviceTypeSuppressionTimers");
-                    timerGrid.Rows[1].Cells["Selected"].Value = true;
-                    Click("btnConfigRepeaterDeviceTypeSuppressionTimersDeleteSelected_Click");
-                    Finished("bgwConfigRepeaterDeviceTypeSuppressionTimersDeleteSelected", "DeletedSelectedDeviceTypeSuppressionTimersSuccessfully");
-                    Assert.Equal(new[] { 0 }, timers.Used);
+                // The user ticks the second row of each table; the first stays as it was made.
+                var timerGrid = Get<DataGridView>("dataGridConfigRepeaterDeviceTypeSuppressionTimers");
+                timerGrid.Rows[1].Cells["Selected"].Value = true;
+                Click("btnConfigRepeaterDeviceTypeSuppressionTimersDeleteSelected_Click");
+                Finished("bgwConfigRepeaterDeviceTypeSuppressionTimersDeleteSelected", "DeletedSelectedDeviceTypeSuppressionTimersSuccessfully");
+                Assert.Equal(new[] { 0 }, timers.Used);
 
-                    var meterGrid = Get<DataGridView>("dataGridConfigRepeaterManualMeters");
-                    meterGrid.Rows[1].Cells["Selected"].Value = true;
-                    Click("btnConfigRepeaterManualMetersDeleteSelected_Click");
-                    Finished("bgwConfigRepeaterManualMetersDeleteSelected", "DeletedSelectedManualMetersSuccessfully");
-                    var meters = device.ManualMeters;
-                    Assert.Equal("11223344", Velsavo.Mbus.MbusHelper.BytesToIdentificationNumber(meters.Slots[Assert.Single(meters.Used)], 2));
-                    Assert.Equal(1, ((DataTable)Prop("ManualMetersDataTable")).Rows.Count);
-                });
-            }
-            finally { File.Delete(csv); }
+                var meterGrid = Get<DataGridView>("dataGridConfigRepeaterManualMeters");
+                meterGrid.Rows[1].Cells["Selected"].Value = true;
+                Click("btnConfigRepeaterManualMetersDeleteSelected_Click");
+                Finished("bgwConfigRepeaterManualMetersDeleteSelected", "DeletedSelectedManualMetersSuccessfully");
+                Assert.Equal(new[] { 0 }, meters.Used);
+                Assert.Equal(1, ((DataTable)Prop("ManualMetersDataTable")).Rows.Count);
+            });
         }
 
         [Fact]
