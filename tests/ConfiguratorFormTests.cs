@@ -410,17 +410,19 @@ namespace Velsavo.Tests
             OnUiThread(() =>
             {
                 OpenForm(DeviceKind.PulseCounter, "87654321");
-                device.Values[Device.Cmd(B.ENAPI_NODE_TYPE).ToString()] = new[] { (byte)MbusDeviceType.ELECTRICITY };
+                // Both values lie past the enumeration's aliases, where its members and the combo's items part.
+                device.Values[Device.Cmd(B.ENAPI_NODE_TYPE).ToString()] = new[] { (byte)MbusDeviceType.U_REPEATER };
                 Click("btnConfigPulseCounterConnect_Click");
                 Until(() => !Worker("bgwConfigPulseCounterConnect").IsBusy && Mode != "Busy", "the pulse counter connect");
                 Assert.Empty(dialogs);
                 var nodeType = Get<ComboBox>("comboConfigPulseCounterNodeType");
-                Assert.Equal(MbusDeviceType.ELECTRICITY, nodeType.SelectedValue);
+                Assert.Equal("Unidirectional repeater", nodeType.Text);
 
-                nodeType.SelectedValue = MbusDeviceType.ROOM_SENSOR;
+                nodeType.SelectedValue = MbusDeviceType.RADIO_CONVERTER_METER;
                 Click("btnConfigPulseCounterApplyChanges_Click");
                 Finished("bgwConfigPulseCounterApplyChanges", "ChangesAppliedSuccessfully");
-                Assert.Equal(new[] { (byte)MbusDeviceType.ROOM_SENSOR }, device.Value(B.ENAPI_NODE_TYPE));
+                Assert.Equal(new[] { (byte)MbusDeviceType.RADIO_CONVERTER_METER }, device.Value(B.ENAPI_NODE_TYPE));
+                Assert.Equal("Radio converter (meter side)", nodeType.Text);
             });
         }
 

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
+using Velsavo.DeviceStandIn;
 using Velsavo.Dongle;
 using Velsavo.Enapi;
 using Velsavo.Enapi.Models;
@@ -130,6 +131,22 @@ namespace Velsavo.Tests
             Assert.Equal(new byte[] { 0x21, 0x43, 0x65, 0x87 }, sent.Skip(20).Take(4));
             Assert.Equal(new byte[] { 0x02, 0x0D, 0x02 }, sent.Skip(26).Take(3)); // len, GetVersion
             Assert.Equal(0, dataEvents);
+        }
+
+        [Fact]
+        public async Task RemoteBridge_IsWrittenAndReadInItsOwnVersionsLayout()
+        {
+            var bridge = new Device(DeviceKind.Bridge, "20000002");
+            var side = new SerialSide { Device = new Device(DeviceKind.Dongle), IsDongle = true, Remotes = { bridge } };
+            var dongle = new EnapiDongleCommunicator(new StandInTransport(side));
+            Assert.True(await dongle.Connect(new SerialConfiguration("/dev/ttyStandIn")));
+            dongle.IdentificationNumber = bridge.Id;
+            Assert.Equal(31, (await dongle.GetVersion()).Version);
+
+            await dongle.SetStartTime(new EnapiStartTime { StartTime = 360, RepeatWeekly = 2 });
+            Assert.Equal(8, bridge.Value(EnapiBaseCommand.ENAPI_START_TIME).Length);   // weekly repetition too
+            Assert.Equal((byte?)2, (await dongle.GetStartTime()).RepeatWeekly);
+            Assert.Equal(12, dongle.Version.Version);                                  // the dongle's own
         }
 
         [Fact]

@@ -39,9 +39,16 @@ namespace Velsavo.Dongle
         /// </summary>
         private readonly WmbusPacketizer                                    WmbusPacketizer             = new WmbusPacketizer();
 
+        /// <summary>
+        /// The version the remote device last answered: its payloads are built and read with it,
+        /// while the dongle's own queries keep Version.
+        /// </summary>
+        private EnapiVersion                                                RemoteVersion;
+
         public EnapiDongleCommunicator(AbstractSerialTransport transport) : base(transport)
         {
             this.EnapiPacketizer.OnReceivedPacketEvent += EnapiPacketizer_OnReceivedDataPacketEvent;
+            this.EnapiPacketizer.OnReceivedResponseVersionEvent += EnapiPacketizer_OnReceivedResponseVersionEvent;
 
             // Protocol packets arrive via Protocol, then EnapiPacketizer, then
             // EnapiPacketizer_OnReceivedDataPacketEvent.
@@ -135,7 +142,7 @@ namespace Velsavo.Dongle
                 return base.GenerateQueryDataObjectsPacket(queryObjects);
             }
 
-            byte[] payloadBytes = this.EnapiPacketizer.GenerateQueryObjectsPayload(this.Version, this.IdentificationNumber, queryObjects);
+            byte[] payloadBytes = this.EnapiPacketizer.GenerateQueryObjectsPayload(this.RemoteVersion ?? this.Version, this.IdentificationNumber, queryObjects);
             byte[] keyBytes = this.EncryptionKeyBytes;
 
             byte[] dataPacket = this.EnapiPacketizer.GenerateRawMbusDataPacket(this.WmbusPacketizer.GenerateSendUserDataPacket(this.IdentificationNumber, payloadBytes, keyBytes), keyBytes); 
@@ -202,6 +209,17 @@ namespace Velsavo.Dongle
         }
 
         /// <summary>
+        /// A version answered while a remote device is addressed is that device's version.
+        /// </summary>
+        private void EnapiPacketizer_OnReceivedResponseVersionEvent(object sender, EnapiPacketizerReceivedResponseVersionEventArgs e)
+        {
+            if (!String.IsNullOrEmpty(this.IdentificationNumber))
+            {
+                this.RemoteVersion = e.Version;
+            }
+        }
+
+        /// <summary>
         /// Passes a reply to our query to the packetizer; any other data packet gets the trailing
         /// bytes after the frame, whose layout depends on UartOutputMode, read and raised as data.
         /// </summary>
@@ -222,7 +240,7 @@ namespace Velsavo.Dongle
             var payloadBytes = new byte[Math.Max(0, (int)linkHeader.PacketLength - (int)payloadOffset)];
             System.Array.Copy(packetBytes, payloadOffset, payloadBytes, 0, payloadBytes.Length);
 
-            if (this.EnapiPacketizer.ProcessQueryObjectsPayloadResponse(this.Version, linkHeader.IdentificationNumber, payloadBytes, packetBytes))
+            if (this.EnapiPacketizer.ProcessQueryObjectsPayloadResponse(this.RemoteVersion ?? this.Version, linkHeader.IdentificationNumber, payloadBytes, packetBytes))
             {
                 return;
             }

@@ -558,9 +558,10 @@ namespace Velsavo.Applications.Configurator
                     {
                         ushort startTime = Convert.ToUInt16(datePickerConfigRepeaterStartTime.Value.Hour * 60 + datePickerConfigRepeaterStartTime.Value.Minute);
                         KeyValuePair<uint, string> kvpStartTimePeriod = (KeyValuePair<uint, string>)comboConfigureRepeaterStartTimePeriod.SelectedItem;
-                        uint startTimePeriod = kvpStartTimePeriod.Key;
+                        // The period's key is in seconds; it is compared and shown in minutes.
+                        uint startTimePeriod = kvpStartTimePeriod.Key / 60;
                         // The start time in minutes since midnight may equal the period but not
-                        // exceed it. For example, 01:00 (60) passes with period 60. Modem upload
+                        // exceed it. For example, 01:00 (60) passes with period 1h. Modem upload
                         // time below uses >= instead.
                         if (startTime > startTimePeriod)
                         {

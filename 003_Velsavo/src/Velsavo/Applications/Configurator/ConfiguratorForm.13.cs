@@ -425,7 +425,7 @@ namespace Velsavo.Applications.Configurator
             comboConfigPulseMeterNodeType.DataSource = EnumHelper.GetDescriptionDataSourceForEnum(typeof(MbusDeviceType));
             comboConfigPulseMeterNodeType.DisplayMember = "Description";
             comboConfigPulseMeterNodeType.ValueMember = "Value";
-            comboConfigPulseMeterNodeType.SelectedIndex = Array.IndexOf(Enum.GetValues(pulseMeter.NodeType.GetType()), pulseMeter.NodeType);
+            comboConfigPulseMeterNodeType.SelectedValue = pulseMeter.NodeType;
             SetControlChanged(comboConfigPulseMeterNodeType, pulseMeter.UpdatedNodeType);
 
             // Pulse

@@ -194,7 +194,7 @@ namespace Velsavo.Applications.Configurator
          comboConfigPulseCounterNodeType.DataSource = EnumHelper.GetDescriptionDataSourceForEnum(typeof(Mbus.Models.MbusDeviceType));
          comboConfigPulseCounterNodeType.DisplayMember = "Description";
          comboConfigPulseCounterNodeType.ValueMember = "Value";
-         comboConfigPulseCounterNodeType.SelectedIndex = Array.IndexOf(Enum.GetValues(pulseCounter.NodeType.GetType()), pulseCounter.NodeType);
+         comboConfigPulseCounterNodeType.SelectedValue = pulseCounter.NodeType;
          SetControlChanged(comboConfigPulseCounterNodeType, pulseCounter.UpdatedNodeType);
 
          // The new key box is always emptied, so a new key must be typed again after each refresh.
