@@ -117,19 +117,23 @@ namespace Velsavo.Dongle
             Logger.Info("Trying to get access to semaphore!");
             QueryingData.WaitOne();
             Logger.Info("Entered semaphore safe-zone!");
+            try
+            {
+                byte[] encodedDataBytes = DongleHelper.EncodePacket(dataBytes);
 
-            byte[] encodedDataBytes = DongleHelper.EncodePacket(dataBytes);
+                Logger.Debug($"--> {encodedDataBytes.ByteArrayToHexString(0, "0x", " ", "[", "]")}");
 
-            Logger.Debug($"--> {encodedDataBytes.ByteArrayToHexString(0, "0x", " ", "[", "]")}");
-
-            Logger.Info("Writing packet bytes to transport");
-            await Transport.WriteTransportData(encodedDataBytes);
-
-            Logger.Info("Releasing semaphore -- we're done...");
-            // If WriteTransportData throws, this Release is skipped and every later Query blocks
-            // on WaitOne.
-            QueryingData.Release();
-            Logger.Info("Semaphore released!");
+                Logger.Info("Writing packet bytes to transport");
+                await Transport.WriteTransportData(encodedDataBytes);
+            }
+            finally
+            {
+                Logger.Info("Releasing semaphore -- we're done...");
+                // Release runs even if encoding or WriteTransportData throws, so later Query calls
+                // can still take the permit.
+                QueryingData.Release();
+                Logger.Info("Semaphore released!");
+            }
         }
 
         /// <summary>
