@@ -79,7 +79,7 @@ namespace Velsavo.Dongle
 
                 // Starting value kept if reading the mode fails, so packet parsing still has a
                 // known layout.
-                this.UartOutputMode = EnapiUartOutputMode.UartMode;  // start out assuming v1.1 format
+                this.UartOutputMode = EnapiUartOutputMode.MbusUartMode;  // start out assuming v1.1 format
                 try {
                     UartOutputMode = await this.GetUartOutputMode(QUERY_AWAIT_ACK_TIMEOUT_MILLIS);
                     Logger.Info($"Successfully extracted UART output mode ({UartOutputMode})");
