@@ -404,7 +404,10 @@ namespace Velsavo.Enapi
                         var payloadLength = Convert.ToUInt32(payloadBytes[10]);
                         try
                         {
-                            ProcessQueryObjectsPayloadResponse(version, payloadBytes, 11, payloadLength, packetBytes);
+                            if (!ProcessQueryObjectsPayloadResponse(version, payloadBytes, 11, payloadLength, packetBytes))
+                            {
+                                throw new InvalidDataException("Query object response data is shorter than its stated length");
+                            }
                         }
                         catch (Exception ex)
                         {
