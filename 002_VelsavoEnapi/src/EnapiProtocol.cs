@@ -133,6 +133,7 @@ namespace Velsavo.Enapi
                         if (res == true)
                         {
                             // Hook up event to start listening
+                            Transport.ReceivedTransportData -= Transport_ReceivedTransportData;
                             Transport.ReceivedTransportData += Transport_ReceivedTransportData;
 
                             // Connection successfully established -- now let's see if the dongle is reachable/talkative...
@@ -585,6 +586,8 @@ namespace Velsavo.Enapi
             // callbacks and the flood timer so that ResponseBuffer is not written concurrently.
             ProcessingReceivedData.WaitOne();
             Logger.Info($"Entered semaphore safe-zone!");
+            try
+            {
 
             // -------------------------------------------------
             if (data != null &&
@@ -640,9 +643,13 @@ namespace Velsavo.Enapi
                 while (decodedBytes != null);
             }
 
+            }
+            finally
+            {
             Logger.Info($"Releasing semaphore -- we're done...");
             ProcessingReceivedData.Release();
             Logger.Info($"Semaphore released!");
+            }
         }
 
         private void ProcessDecodedDongleAnswer(byte[] decodedBytes)
@@ -746,6 +753,13 @@ namespace Velsavo.Enapi
             // This drops the packet only when enforcement is on and the last check failed.
             if (useCRC && crcOK == 0)
             {
+                return;
+            }
+
+            if (State != EnapiProtocolState.INQUIRY_PENDING_DONGLE_READY &&
+                State != EnapiProtocolState.INQUIRY_DONGLE_READY_ACK)
+            {
+                Logger.Info($"Ignored version packet - we're not expecting anything right now...");
                 return;
             }
 
