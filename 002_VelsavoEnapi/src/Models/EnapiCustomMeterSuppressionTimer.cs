@@ -25,8 +25,8 @@ namespace Velsavo.Enapi.Models
 		public byte? SuppressionTimerIndex { get; set; }
 
 		/// <summary>
-		/// Needs at least 8 payload bytes: manufacturer 2, identification number 4, device type 1,
-		/// version 1. A ninth byte, if present, is the timer index. Shorter payloads return null.
+		/// Needs at least 8 payload bytes: manufacturer 2, identification number 4, version 1,
+		/// device type 1. A ninth byte, if present, is the timer index. Shorter payloads return null.
 		/// </summary>
 		public static EnapiCustomMeterSuppressionTimer CreateFromBytes(EnapiVersion version, byte[] dataBytes, uint dataBytesOffset, uint payloadLength)
 		{
@@ -46,8 +46,8 @@ namespace Velsavo.Enapi.Models
 				{
 					ManufacturerCode = MbusHelper.BytesToManufacturerCode(dataBytes, dataBytesOffset),
 					IdentificationNumber = MbusHelper.BytesToIdentificationNumber(dataBytes, dataBytesOffset + 2, 4),
-					DeviceType = (MbusDeviceType)dataBytes[dataBytesOffset + 6],
-					Version = dataBytes[dataBytesOffset + 7]
+					Version = dataBytes[dataBytesOffset + 6],
+					DeviceType = (MbusDeviceType)dataBytes[dataBytesOffset + 7]
 				};
 				if (payloadLength >= 9)
 				{
@@ -82,7 +82,7 @@ namespace Velsavo.Enapi.Models
 				ms.Write(IDENTIFICATION_NUMBER_ALL, 0, IDENTIFICATION_NUMBER_ALL.Length);
 			}
 
-			// ToBytes writes version before device type, which is the reverse of the order
+			// ToBytes writes version before device type, which is the same order
 			// CreateFromBytes reads them in.
 			if (Version.HasValue)
 			{
