@@ -44,7 +44,7 @@ namespace Velsavo.Enapi.Models
 				throw new Exception(Resources.Enapi.MissingDataPacket);
 			}
 
-			if (dataBytes.Length - dataBytesOffset < payloadLength && payloadLength < 3)
+			if (dataBytes.Length - dataBytesOffset < payloadLength || payloadLength < 3)
 			{
 				throw new Exception(Resources.Enapi.DataPacketTooShort);
 			}
@@ -103,7 +103,7 @@ namespace Velsavo.Enapi.Models
 
 		public bool Equals(EnapiManufacturerToRoute other)
 		{
-			if (other != null && this.Index == other.Index && this.ManufacturerCode.Equals(other.ManufacturerCode))
+			if (other != null && this.Index == other.Index && string.Equals(this.ManufacturerCode, other.ManufacturerCode))
 			{
 				return true;
 			}
