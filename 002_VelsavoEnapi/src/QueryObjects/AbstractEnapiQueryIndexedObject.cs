@@ -14,9 +14,9 @@ namespace Velsavo.Enapi.QueryObjects
         protected override uint ValidateResponseData(byte[] dataBytes, uint dataBytesOffset, Models.EnapiCommand expectedCommand, out uint payloadOffset, out uint payloadLength, uint? minPayloadLength = null)
         {
             var processedPacketLength = base.ValidateResponseData(dataBytes, dataBytesOffset, expectedCommand, out payloadOffset, out payloadLength, minPayloadLength);
-            // The packet can fit the buffer with an empty payload, leaving the payload offset at
-            // the buffer end, so check before reading the index byte.
-            if (payloadOffset >= dataBytes.Length)
+            // The packet can fit the buffer with an empty payload, which has no index byte,
+            // so check before reading the index byte.
+            if (payloadLength == 0 || payloadOffset >= dataBytes.Length)
                 throw new Exception(Resources.Enapi.DataPacketTooShort);
             var responseIndex = dataBytes[payloadOffset];
             // A different index means the reply belongs to another slot's request.
