@@ -135,7 +135,7 @@ namespace GalveZa
             SetControlChanged(checkConfigRepeaterAppendRssi, repeater.UpdatedAppendRssi);
 
             //Supported for versions 11.114 and newer
-            if (ver.Version >= 11 && ver.Svn >= 114)
+            if ((ver.Version == 11 && ver.Svn >= 114) || ver.Version >= 12)
             {
                 lblConfigRepeaterMonthlyReadingListenTimerNotSupported.Visible = false;
                 lblConfigRepeaterMonthlyReadingStartTimeNotSupported.Visible = false;
@@ -246,6 +246,18 @@ namespace GalveZa
                 SetControlChanged(datePickerConfigRepeaterMonthlyReadingStartTime, repeater.UpdatedMonthlyReading);
                 SetControlChanged(comboConfigureRepeaterMonthlyReadingStartDay, repeater.UpdatedMonthlyReading);
                 SetControlChanged(txtConfigRepeaterMonthlyReadingListenTimer, repeater.UpdatedMonthlyReading);
+            }
+            else
+            {
+                lblConfigRepeaterMonthlyReadingListenTimerNotSupported.Visible = true;
+                lblConfigRepeaterMonthlyReadingStartTimeNotSupported.Visible = true;
+                lblConfigRepeaterMonthlyReadingListenTimerExplanation.Visible = false;
+                lblConfigRepeaterMonthlyReadingStartDayPrefix.Visible = false;
+                lblConfigRepeaterMonthlyReadingStartDaySuffix.Visible = false;
+                checkConfigRepeaterMonthlyReading.Visible = false;
+                comboConfigureRepeaterMonthlyReadingStartDay.Visible = false;
+                txtConfigRepeaterMonthlyReadingListenTimer.Visible = false;
+                datePickerConfigRepeaterMonthlyReadingStartTime.Visible = false;
             }
 
             if (ver.Version >= 11)
