@@ -83,7 +83,7 @@ namespace GalveZa
                         } else {
                             attribTxSize = ((attribSize * 8) / 100);//Format 2
                         }
-                    } else if (CurrentRepeater.MbusMode.OutputMode == EnapiMbusModeType.Format3) {
+                    } else if (CurrentRepeater.MbusMode.OutputModeFormat == EnapiMbusFrameFormat.Format3) {
                         // Integer division: 184 * 8 / 66 = 22.
                         attribTxSize = ((attribSize * 8) / 66);//Format 3
                     } else {
