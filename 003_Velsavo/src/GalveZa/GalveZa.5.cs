@@ -677,11 +677,20 @@ namespace GalveZa
                 if (txtConfigRepeaterNextHopRepeaterId.Text == "")
                 {
                     ushort startTimeValue = Convert.ToUInt16((datePickerConfigRepeaterStartTime.Value.Hour * 60) + datePickerConfigRepeaterStartTime.Value.Minute);
-                    // These parses throw on empty or non-numeric text, because nothing in this
-                    // handler catches the error.
-                    ushort listenTimerValue = ushort.Parse(txtConfigRepeaterListenTimer.Text);
-                    ushort pauseTimerValue = ushort.Parse(txtConfigRepeaterPauseTimer.Text);
-                    updateStartTimeValues(startTimeValue, listenTimerValue, pauseTimerValue);
+                    // Empty or non-numeric timer text unticks the box again and shows an error.
+                    ushort listenTimerValue;
+                    ushort pauseTimerValue;
+                    if (ushort.TryParse(txtConfigRepeaterListenTimer.Text, out listenTimerValue) &&
+                        ushort.TryParse(txtConfigRepeaterPauseTimer.Text, out pauseTimerValue))
+                    {
+                        updateStartTimeValues(startTimeValue, listenTimerValue, pauseTimerValue);
+                    }
+                    else
+                    {
+                        Logger.Error("Invalid listen or pause timer prevented start-time values");
+                        checkConfigRepeaterStartTime.Checked = false;
+                        showErrorDialog("Config error", "Please enter only numbers in listen and pause time before enabling start-time.");
+                    }
                 }
                 else
                 {
