@@ -99,13 +99,12 @@ namespace GalveZa
 				                     || pulseMeter.UpdatedMbusFrameFormatOutput)
 				                 {
 					                 // The three MBUS values go out in one command, so a change to
-					                 // any one of them resends all three. This command is
-					                 // addressed by MeterId, while every command after it is
-					                 // addressed by FabricationId.
+					                 // any one of them resends all three. This command, like
+					                 // every command after it, is addressed by FabricationId.
 					                 var mbusModeInput = pulseMeter.MbusMode.InputMode;
 					                 var mbusModeOutput = pulseMeter.MbusMode.OutputMode;
 					                 var mbusModeOutputFrameFormat = pulseMeter.MbusMode.OutputModeFormat;
-					                 pulseMeter.MbusMode = await Communicator.SetMbusMode(pulseMeter.MeterId,
+					                 pulseMeter.MbusMode = await Communicator.SetMbusMode(pulseMeter.FabricationId,
 					                                                                      pulseMeter.EncryptionKey,
 					                                                                      mbusModeInput,
 					                                                                      mbusModeOutput,
@@ -138,15 +137,15 @@ namespace GalveZa
 					                 pulseMeter.UpdatedMeterId = false;
 				                 }
 
-				                 // After this call, the commands below still use EncryptionKey,
-				                 // the key entered before this change. NewEncryptionKey is not
-				                 // written back into EncryptionKey.
+				                 // After this call, NewEncryptionKey is written back into
+				                 // EncryptionKey, so the commands below use the new key.
 				                 if (pulseMeter.UpdatedNewEncryptionKey)
 				                 {
 					                 var arg = pulseMeter.NewEncryptionKey;
 					                 await Communicator.SetAesKey(pulseMeter.FabricationId,
 					                                              pulseMeter.EncryptionKey,
 					                                              arg);
+					                 pulseMeter.EncryptionKey = arg;
 					                 pulseMeter.UpdatedNewEncryptionKey = false;
 				                 }
 
