@@ -654,15 +654,29 @@ namespace GalveZa
                 // The file is opened for append and a header row of all fragment names, separated
                 // by semicolons, is written each time logging starts. A file that is reused will
                 // therefore contain repeated header rows.
-                using (StreamWriter sw = new StreamWriter(this.FileToLog, true))
+                try
                 {
-                    foreach (string FragmentDescription in ReceivedDataPackage.AllFragments)
+                    using (StreamWriter sw = new StreamWriter(this.FileToLog, true))
                     {
-                        sw.Write(FragmentDescription, true);
-                        sw.Write(";", true);
-                    }
+                        foreach (string FragmentDescription in ReceivedDataPackage.AllFragments)
+                        {
+                            sw.Write(FragmentDescription, true);
+                            sw.Write(";", true);
+                        }
 
-                    sw.Write("\r\n");
+                        sw.Write("\r\n");
+                    }
+                }
+                catch (Exception exception)
+                {
+                    this.btnBrowse.Enabled = true;
+                    this.logfile_textbox.Enabled = true;
+                    this.chkLogToFile.Enabled = true;
+
+                    FileLoggerEnabled = false;
+                    Logger.Error("Failed to open log file", exception);
+                    showErrorDialog("Could not write log file", exception);
+                    return;
                 }
 
                 this.btnStartLogging.Text = "Stop logging";
