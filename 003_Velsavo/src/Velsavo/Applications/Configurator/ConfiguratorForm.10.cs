@@ -37,8 +37,8 @@ namespace Velsavo.Applications.Configurator
             if (!repeater.SupportMbusModeWrite)
             {
                 // Without MbusMode write support, the mode is taken from the current repeater
-                // rather than from the form.
-                repeater.MbusMode = CurrentRepeater.MbusMode;
+                // (or kept at the default when there is none) rather than from the form.
+                repeater.MbusMode = CurrentRepeater != null ? CurrentRepeater.MbusMode : repeater.MbusMode;
             }
             else
             {
