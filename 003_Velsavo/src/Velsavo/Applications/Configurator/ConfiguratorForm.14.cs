@@ -359,7 +359,7 @@ namespace Velsavo.Applications.Configurator {
             CurrentModbusMaster = null;
             Task.Run(async () => {
                 var version = await Communicator.GetVersion();
-                if (version.DeviceType != MbusDeviceType.Velsavo_Modbus_Master_108 && version.Version != 20 && version.Version != 21) {
+                if (version.DeviceType != MbusDeviceType.Velsavo_Modbus_Master_108 || (version.Version != 20 && version.Version != 21)) {
                     Logger.Error("Not a valid Modbus master!");
                     throw new Exception(Velsavo.Applications.Configurator.Resources.Configurator.FailedConnectingToModbusMaster);
                 }
