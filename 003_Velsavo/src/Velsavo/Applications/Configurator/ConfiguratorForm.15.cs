@@ -879,8 +879,8 @@ namespace Velsavo.Applications.Configurator
                     // but as this might be a on-going process and we don't want to be annoysome
                     if (controlOfControlCollection is TextBox)
                     {
-                        // We don't want to clear this one! We also don't want to clear the IdentificationNumber for Gateway connection
-                        if (controlOfControlCollection.Name != this.txtConfigRepeaterModemConfigUptime.Name && controlOfControlCollection.Name != this.txtConfigRepeaterID.Name && this.Communicator is EnapiMqttCommunicator)
+                        // We don't want to clear this one! We also don't want to clear the IdentificationNumber, which the reconnect after clearing uses
+                        if (controlOfControlCollection.Name != this.txtConfigRepeaterModemConfigUptime.Name && controlOfControlCollection.Name != this.txtConfigRepeaterID.Name)
                         {
                             // Uptime has format hh:mm:ss -- so is not "converted" correctly"
                             var ux = (TextBox)controlOfControlCollection;
