@@ -21,6 +21,9 @@ namespace Velsavo.Applications.Configurator {
 			// Pushes a pending checkbox toggle into the cell before its value is read; without it
 			// FormattedValue still holds the state from before the click.
 			this.dataGridConfigModbusMasterSettings.CommitEdit(DataGridViewDataErrorContexts.Commit) ;
+			if (e.RowIndex < 0) {
+				return ;
+			}
 			if (this.dataGridConfigModbusMasterSettings.Columns[e.ColumnIndex].Name.Equals("Enabled")) {
 				int myRowIndex = e.RowIndex ;
 				DataGridViewCheckBoxCell myCheckBoxCell = this.dataGridConfigModbusMasterSettings.Rows[myRowIndex].Cells["Enabled"] as DataGridViewCheckBoxCell ;
