@@ -577,6 +577,8 @@ namespace Velsavo.Applications.Configurator
                     if (modemConfigUptimeFragmentValue == null)
                     {
                         showErrorDialog(Configurator.InvalidParameters);
+
+                        return;
                     }
 
                     RepeaterModel repeaterModel = new RepeaterModel
