@@ -53,11 +53,11 @@ namespace Velsavo.Applications.Configurator
                     {
                         var p = Convert.ToInt32(pauseTimerInSeconds);
                         var l = Convert.ToInt32(listenValueInSeconds);
-                        // Both timers are whole seconds, so p / l is integer division and drops
-                        // the fraction before the conversion to double; with p = 300 and l = 120
-                        // the ratio is 2, not 2.5. If l is 0 this throws DivideByZeroException,
+                        // Both timers are whole seconds, so p / l gives the whole part and
+                        // p % l adds back the fraction; with p = 300 and l = 120
+                        // the ratio is 2.5. If l is 0 this throws DivideByZeroException,
                         // which the catch below logs, and no value is shown.
-                        batteryR4B = Convert.ToDouble(p / l) / 3.7f;
+                        batteryR4B = (Convert.ToDouble(p / l) + Convert.ToDouble(p % l) / l) / 3.7f;
                         batteryR4B -= batteryR4B * 0.02;
                         batteryR4BLR = batteryR4B * 0.7;
                     }
