@@ -594,6 +594,7 @@ namespace Velsavo.Applications.Configurator
                     SetUxMode(GalveZaUxMode.Disconnected);
 
                     btnConfigRepeaterConnect.PerformClick(); // Trigger re-connect
+                    return;
                 }
             }
             else if (e.Result != null)
@@ -632,7 +633,7 @@ namespace Velsavo.Applications.Configurator
                 }
             }
 
-            // This also runs after the reconnect click above, so it sets the mode after that call.
+            // This is skipped after the reconnect click above, which sets the mode itself.
             SetUxMode(GalveZaUxMode.RepeaterConnected);
         }
     }
