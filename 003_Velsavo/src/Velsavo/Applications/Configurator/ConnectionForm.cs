@@ -249,11 +249,21 @@ namespace Velsavo.Applications.Configurator
                 // Busy.
                 if (tls != MqttConfigurationTls.None || this.showConfirmDialog(Resources.Configurator.InsecureConnection, Resources.Configurator.ConfirmInsecureTlsConnection))
                 {
+                    int port;
+                    try
+                    {
+                        port = Convert.ToInt32(this.txtMqttPort.Text);
+                    }
+                    catch (Exception ex) when (ex is FormatException || ex is OverflowException)
+                    {
+                        this.showErrorDialog(Resources.Configurator.Error, ex);
+                        return;
+                    }
                     this.SetUxMode(VelsavoConnectionUxMode.Busy);
                     this.bgwConnectMqtt.RunWorkerAsync(new MqttConfiguration()
                     {
                         Host = this.txtMqttHost.Text,
-                        Port = Convert.ToInt32(this.txtMqttPort.Text),
+                        Port = port,
                         Tls = tls,
                         QoS = qos,
                         IdentificationNumber = this.txtMqttIdentificationNumber.Text,
@@ -435,13 +445,14 @@ namespace Velsavo.Applications.Configurator
                         communicator = potentialCommunicator;
                         LastConnectionConfiguration lastConnectionConfiguration = this.GetLastConnectionConfigurationOrDefaults();
                         lastConnectionConfiguration.SaveCredentials = this.checkConnectSaveCredentials.Checked;
-                        // With SaveCredentials off, the username and password are nulled on the
-                        // same object that was just used to connect, before it is persisted. The
-                        // PFX password is still written either way.
+                        // With SaveCredentials off, the username, password and PFX password are
+                        // nulled on the same object that was just used to connect, before it is
+                        // persisted.
                         if (!lastConnectionConfiguration.SaveCredentials)
                         {
                             configuration.Username = null;
                             configuration.Password = null;
+                            configuration.CertificatePfxPassword = null;
                         }
                         lastConnectionConfiguration.LastUsedMqttConfiguration = configuration;
                         this.StorePersistentConnectionConfiguration(lastConnectionConfiguration);
