@@ -897,6 +897,7 @@ namespace Velsavo.Applications.Configurator.Models
 						UpdatedModemCommAlwaysOnline ||
 						UpdatedMaxDevices ||
 						UpdatedIgnoreDutyCycle ||
+						UpdatedAutomaticMeterListClear ||
 						UpdatedMiotyFormat ||
 						UpdatedAsyncSyncSupression ||
 						UpdatedLbtMiotyBridge ||
