@@ -72,9 +72,9 @@ namespace Velsavo.Mbus.Models.Datarecords
             var lvar = dataBytes[offset];
             if (lvar <= 191) return 1 + lvar;
             // Ranges 202–207 and 218–223 fall through to later checks, e.g. 205 gives 1 + (205 -
-            // 208) * 2 = -5, a negative length.
-            if (lvar <= 201) return 1 + ((lvar - 192) * 2);
-            if (lvar <= 217) return 1 + ((lvar - 208) * 2);
+            // 208) = -2, a negative length.
+            if (lvar <= 201) return 1 + (lvar - 192);
+            if (lvar <= 217) return 1 + (lvar - 208);
             if (lvar <= 239) return 1 + (lvar - 224);
             // 240–244 gives four bytes per step, e.g. 0xF0 gives 1 + 16 = 17.
             if (lvar <= 244) return 1 + ((lvar - 236) * 4);
