@@ -96,7 +96,7 @@ namespace Velsavo.Mbus.Models
 
                 case MbusVifType.TEMPERATURE_DIFF:
                 case MbusVifType.PRESSURE:
-                    values = new ArrayList(new String[] { "1", "10", "100", "1000" });
+                    values = new ArrayList(new String[] { "0.001", "0.01", "0.1", "1" });
                     break;
 
                 // Types missing from both switches return null for both values and unit.
