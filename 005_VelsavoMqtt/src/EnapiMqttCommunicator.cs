@@ -76,6 +76,13 @@ namespace Velsavo.Mqtt
         /// </summary>
         public override void Dispose()
         {
+            if (Client != null)
+            {
+                Client.ApplicationMessageReceivedAsync -= Client_ApplicationMessageReceivedAsync;
+                Client.DisconnectedAsync -= Client_DisconnectedAsync;
+                Client.Dispose();
+            }
+
             base.Dispose();
 
             OnDeviceConnected = null;
