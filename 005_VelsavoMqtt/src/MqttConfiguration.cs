@@ -119,8 +119,8 @@ namespace Velsavo.Mqtt
         }
 
         /// <summary>
-        /// CertificatePfxFile and CertificatePfxPassword are not copied, so a clone connects with
-        /// TLS but without a client certificate.
+        /// CertificatePfxFile and CertificatePfxPassword are copied as well, so a clone connects with
+        /// the same client certificate.
         /// </summary>
         public object Clone()
         {
@@ -129,6 +129,8 @@ namespace Velsavo.Mqtt
                 Host = Host,
                 Port = Port,
                 Tls = Tls,
+                CertificatePfxFile = CertificatePfxFile,
+                CertificatePfxPassword = CertificatePfxPassword,
                 QoS = QoS,
 
                 IdentificationNumber = IdentificationNumber,
