@@ -25,7 +25,7 @@ namespace Velsavo.Devices.MiotyDevices
         }
 
         /// <summary>
-        /// A field name like "co2_1" becomes "Co2 1". Value.ToString() throws if the value is null.
+        /// A field name like "co2_1" becomes "Co2 1". A null value is added as an empty string.
         /// </summary>
         public void AddTestResult(MiotyPayloadField field)
         {
@@ -34,7 +34,7 @@ namespace Velsavo.Devices.MiotyDevices
             name = StringHelper.CapitalizeFirstLetter(name);
 
             // Add to device test results
-            AddTestResult(name, field.Value.ToString(), field.Unit);
+            AddTestResult(name, field.Value?.ToString() ?? string.Empty, field.Unit);
         }
 
         #endregion
