@@ -648,9 +648,9 @@ namespace GalveZa
                 byte antennaGain = 0;
                 bool automaticMeterInstallation = false;
                 
-                // Monthly reading needs both major version 11 or later and build 114 or later; for
-                // example 11 with build 113 skips it.
-                if (version.Version >= 11 && version.Svn >= 114)
+                // Monthly reading needs version 11 with build 114 or later, or any later major
+                // version; for example 11 with build 113 skips it.
+                if ((version.Version == 11 && version.Svn >= 114) || version.Version >= 12)
                 {
                     monthlyReading = await Communicator.GetMonthlyReading(repeaterId, encryptionKey);
                 }

@@ -257,7 +257,7 @@ namespace GalveZa
             }
 
             // Monthly reading settings (config only)
-            if (version.Version >= 11 && version.Svn >= 114)
+            if ((version.Version == 11 && version.Svn >= 114) || version.Version >= 12)
             {
                 try
                 {
