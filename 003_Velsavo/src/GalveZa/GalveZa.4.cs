@@ -28,11 +28,11 @@ namespace GalveZa
 
             try {
                 if (version.Version < 11) {
-                    // pauseTimer / listenValue is ushort division, so the ratio is truncated
-                    // before the conversion to double, e.g. 59 / 10 gives 5, then 5 / 3.7 is about
-                    // 1.35 years. A listenValue of 0 throws DivideByZeroException, which the catch
+                    // pauseTimer / listenValue gives the whole part of the ratio and the remainder
+                    // adds back the fraction, e.g. 59 / 10 gives 5.9, then 5.9 / 3.7 is about
+                    // 1.59 years. A listenValue of 0 throws DivideByZeroException, which the catch
                     // below swallows and leaves every estimate NaN.
-                    life4B = (Convert.ToDouble((pauseTimer) / (listenValue)) / 3.7);
+                    life4B = ((Convert.ToDouble((pauseTimer) / (listenValue)) + Convert.ToDouble((pauseTimer) % (listenValue)) / listenValue) / 3.7);
 
                     //Correction of overestimation from release
                     life4B = life4B - (life4B * 0.02);
