@@ -553,12 +553,13 @@ namespace Velsavo.Applications.Configurator
                     pulseMeter.UpdatedMeterId = false;
                 }
 
-                // The new key is sent, but the model's EncryptionKey is left as it was. Any later
-                // call in this same run still uses the key set on the communicator above.
+                // The new key is sent, but the model's EncryptionKey is left as it was. The
+                // communicator takes the new key, so the calls after this one use it.
                 if (pulseMeter.UpdatedNewEncryptionKey)
                 {
                     var newEncryptionKey = pulseMeter.NewEncryptionKey;
                     await Communicator.SetAesKey(newEncryptionKey);
+                    Communicator.EncryptionKey = newEncryptionKey;
                     pulseMeter.UpdatedNewEncryptionKey = false;
                 }
 

@@ -104,9 +104,10 @@ namespace Velsavo.Applications.Configurator {
                 // becomes the key the device reports back, so the form shows the key now in force.
                 if (pulseCounter.UpdatedNewEncryptionKey) {
                     var newEncryptionKey = pulseCounter.NewEncryptionKey;
-                    // Communicator.EncryptionKey is not changed here. Any later call in this run
-                    // still uses the key that was set at the start.
+                    // The communicator takes the new key too, so the encryption mode below is
+                    // sent with it.
                     pulseCounter.EncryptionKey = await Communicator.SetAesKey(newEncryptionKey);
+                    Communicator.EncryptionKey = newEncryptionKey;
                     pulseCounter.UpdatedNewEncryptionKey = false;
                 }
                 if (pulseCounter.UpdatedEncryptionMode) {
