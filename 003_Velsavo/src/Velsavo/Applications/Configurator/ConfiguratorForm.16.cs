@@ -284,16 +284,29 @@ namespace Velsavo.Applications.Configurator
                 chkLogToFile.Enabled = false;
                 FileLoggerEnabled = true;
                 // The file is opened in append mode, so every start writes a new header line after
-                // any existing content.
-                using (StreamWriter sw = new StreamWriter(FileToLog, true))
+                // any existing content. A file that can't be written leaves logging stopped.
+                try
                 {
-                    // Write all header fragments, separated by semicolon
-                    foreach (string fragment in ConfiguratorForm.ReceivedDataPackage.AllFragments)
+                    using (StreamWriter sw = new StreamWriter(FileToLog, true))
                     {
-                        sw.Write(fragment);
-                        sw.Write(";");
+                        // Write all header fragments, separated by semicolon
+                        foreach (string fragment in ConfiguratorForm.ReceivedDataPackage.AllFragments)
+                        {
+                            sw.Write(fragment);
+                            sw.Write(";");
+                        }
+                        sw.Write("\r\n");
                     }
-                    sw.Write("\r\n");
+                }
+                catch (Exception ex)
+                {
+                    btnBrowse.Enabled = true;
+                    logfile_textbox.Enabled = true;
+                    chkLogToFile.Enabled = true;
+                    FileLoggerEnabled = false;
+                    Logger.Error("Failed to open log file", ex);
+                    showErrorDialog(Velsavo.Applications.Configurator.Resources.Configurator.Error, ex);
+                    return;
                 }
                 btnStartLogging.Text = Velsavo.Applications.Configurator.Resources.Configurator.StopLogging;
             }
