@@ -607,7 +607,7 @@ namespace Velsavo.Applications.Configurator
             // until the edit ends. Without the commit, FormattedValue would still show the state
             // from before the click.
             dataGridMeters.CommitEdit(DataGridViewDataErrorContexts.Commit);
-            if (e.RowIndex < dataGridMeters.Rows.Count)
+            if (e.RowIndex >= 0 && e.RowIndex < dataGridMeters.Rows.Count)
             {
                 if (dataGridMeters.Columns[e.ColumnIndex].Name.Equals("Filtered"))
                 {
