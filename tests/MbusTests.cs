@@ -147,5 +147,13 @@ namespace Velsavo.Tests
             var ex = Assert.Throws<Exception>(() => records.FindRecord<MbusPressureDatarecord>());
             Assert.False(string.IsNullOrEmpty(ex.Message));
         }
+
+        [Fact]
+        public void VariableLengthBcdRecordTakesOneByteForTwoDigits()
+        {
+            // DIF 0Dh, VIF 78h, LVAR C2h: a 4-digit BCD number in 2 bytes, then a temperature.
+            var records = MbusHelper.ExtractAllDataRecords(new byte[] { 0x0D, 0x78, 0xC2, 0x12, 0x34, 0x02, 0x65, 0x66, 0x08 });
+            Assert.Equal(21.5, records.FindRecord<MbusExternalTemperatureDatarecord>().Temperature, 3);
+        }
     }
 }
