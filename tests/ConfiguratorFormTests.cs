@@ -427,6 +427,20 @@ namespace Velsavo.Tests
         }
 
         [Fact]
+        public void ModbusMasterTabRefusesAnotherDeviceOfTheMastersVersion()
+        {
+            OnUiThread(() =>
+            {
+                OpenForm(DeviceKind.PulseCounter);
+                device.VersionNumber = 20;
+                Get<TextBox>("txtConfigModbusMasterId").Text = device.Id;
+                Click("btnConfigModbusMasterConnect_Click");
+                Until(() => !Worker("bgwConfigModbusMasterConnect").IsBusy && Mode != "Busy" && dialogs.Count > 0, "the Modbus master connect");
+                Assert.Equal("Disconnected", Mode);
+            });
+        }
+
+        [Fact]
         public void CustomQueryShowsTheDevicesAnswer()
         {
             OnUiThread(() =>
