@@ -11,7 +11,7 @@ using B = Velsavo.Enapi.Models.EnapiBaseCommand;
 namespace Velsavo.Tests
 {
     /// <summary>
-    /// Identity, radio and routing settings (issue 8): the wired communicator against the device
+    /// Identity, radio and routing settings: the wired communicator against the device
     /// stand-in; one round trip per wire shape, and the error answers the Apply job rests on.
     /// </summary>
     public class CommunicatorIdentityTests

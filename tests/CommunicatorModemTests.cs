@@ -13,7 +13,7 @@ using B = Velsavo.Enapi.Models.EnapiBaseCommand;
 namespace Velsavo.Tests
 {
     /// <summary>
-    /// Modem, internet, Ethernet and certificate settings (issue 10): the wired communicator against
+    /// Modem, internet, Ethernet and certificate settings: the wired communicator against
     /// the device stand-in (a bridge); one round trip per wire shape, and the certificate errors.
     /// </summary>
     public class CommunicatorModemTests

@@ -14,7 +14,7 @@ using B = Velsavo.Enapi.Models.EnapiBaseCommand;
 namespace Velsavo.Tests
 {
     /// <summary>
-    /// Tables, access, pulse and Modbus devices, restart, custom query, debug (issue 11): the wired
+    /// Tables, access, pulse and Modbus devices, restart, custom query, debug: the wired
     /// communicator against the device stand-in; one round trip per wire shape, and the access errors.
     /// </summary>
     public class CommunicatorTablesTests

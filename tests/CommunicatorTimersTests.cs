@@ -11,7 +11,7 @@ using B = Velsavo.Enapi.Models.EnapiBaseCommand;
 namespace Velsavo.Tests
 {
     /// <summary>
-    /// Timers, schedules, suppression timers and clock (issue 9): the wired communicator against the
+    /// Timers, schedules, suppression timers and clock: the wired communicator against the
     /// device stand-in; one round trip per wire shape, and the error answers the jobs rest on.
     /// </summary>
     public class CommunicatorTimersTests

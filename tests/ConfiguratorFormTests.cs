@@ -24,7 +24,7 @@ using B = Velsavo.Enapi.Models.EnapiBaseCommand;
 namespace Velsavo.Tests
 {
     /// <summary>
-    /// The Configurator (issue 12) under Xvfb: its windows open with every resource, and each job's own
+    /// The Configurator under Xvfb: its windows open with every resource, and each job's own
     /// handler works against the device stand-in (in-process transport), as its button would call it.
     /// </summary>
     public class ConfiguratorFormTests
@@ -141,7 +141,7 @@ namespace Velsavo.Tests
             Until(() => !Worker("bgwConfigExtendedDebugCheck").IsBusy && Mode == "Disconnected", "the form");
         }
 
-        /// <summary>Job 2: connect to the repeater by id; the worker reads all its settings.</summary>
+        /// <summary>Connect to the repeater by id; the worker reads all its settings.</summary>
         private void ConnectRepeater()
         {
             Get<TextBox>("txtConfigRepeaterID").Text = device.Id;
