@@ -405,6 +405,30 @@ namespace Velsavo.Tests
         }
 
         [Fact]
+        public void PulseMeterOverTheDongleSendsTheRestOfAnApplyWithItsNewKey()
+        {
+            OnUiThread(() =>
+            {
+                device = new Device(DeviceKind.PulseMeter, "87654321");
+                Show(new EnapiDongleCommunicator(new StandInTransport(new SerialSide { Device = new Device(DeviceKind.Dongle), IsDongle = true, Remotes = { device } })));
+                Until(() => Mode == "Disconnected", "the form");
+                Get<TextBox>("txtConfigPulseMeterID").Text = device.Id;
+                Click("btnConnectPulseMeter_Click");
+                Until(() => !Worker("bgwConfigPulseMeterConnect").IsBusy && Mode != "Busy", "the pulse meter connect");
+                Assert.Equal("PulseMeterConnected", Mode);
+                // The meter's own telegrams give the fabrication id that an apply is sent to.
+                Get<TextBox>("txtConfigPulseMeterFabricationId").Text = device.Id;
+
+                // The pulse goes out after the key, so the meter takes it only under the new key.
+                Get<TextBox>("txtConfigPulseMeterNewAesKey").Text = "0102030405060708090A0B0C0D0E0F10";
+                Get<TextBox>("txtConfigPulseMeterPulse").Text = "42";
+                Click("btnConfigPulseMeterApplyChanges_Click");
+                Finished("bgwConfigPulseMeterApplyChanges", "ChangesAppliedSuccessfully");
+                Assert.NotNull(device.AesKey);
+            });
+        }
+
+        [Fact]
         public void PulseCounterNodeTypeIsReadAndAChangeApplied()
         {
             OnUiThread(() =>
