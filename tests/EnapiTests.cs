@@ -10,7 +10,7 @@ using Xunit;
 namespace Velsavo.Tests
 {
     /// <summary>
-    /// Part 002: EnapiWiredCommunicator over an in-memory serial line; the test plays the
+    /// Velsavo.Enapi: EnapiWiredCommunicator over an in-memory serial line; the test plays the
     /// device. Frames are 7E stuffed(objects CRC16-BE) 7E; CRC = poly 3D65, init 0, inverted.
     /// </summary>
     public class EnapiTests

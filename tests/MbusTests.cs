@@ -11,7 +11,7 @@ using Xunit;
 namespace Velsavo.Tests
 {
     /// <summary>
-    /// Part 004: decoding telegrams into device objects, wired frame reassembly, and
+    /// Velsavo.Mbus: decoding telegrams into device objects, wired frame reassembly, and
     /// wM-Bus packet building and parsing. The AES here is written from EN 13757-3 (mode 5, CBC,
     /// IV = M, A, version, type, then the access number eight times), independent of MbusHelper.
     /// </summary>

@@ -13,7 +13,7 @@ using Xunit;
 namespace Velsavo.Tests
 {
     /// <summary>
-    /// Part 005 against the mosquitto broker on 127.0.0.1:1883. Each test uses its own
+    /// Velsavo.Mqtt against the mosquitto broker on 127.0.0.1:1883. Each test uses its own
     /// topics, so the tests do not see each other's messages.
     /// </summary>
     public class MqttTests
