@@ -588,67 +588,65 @@ namespace Velsavo.Enapi
             Logger.Info($"Entered semaphore safe-zone!");
             try
             {
-
-            // -------------------------------------------------
-            if (data != null &&
-                data.Length > 0)
-            {
-                Logger.Info($"Appending {data.Length} bytes to the buffer...");
-                ResponseBuffer.Write(data, 0, data.Length);
-                Logger.Info($"ResponseBuffer now has {ResponseBuffer.Length} bytes;");
-                Logger.Debug($"--> {ResponseBuffer.ToArray().ByteArrayToHexString(0, "0x", " ", "[", "]")}");
-
-                byte[] decodedBytes = null;
-                do
+                // -------------------------------------------------
+                if (data != null &&
+                    data.Length > 0)
                 {
-                    Logger.Info($"Try to decode a full packet ({ResponseBuffer.Length}) bytes left");
-                    // Decoding repeats until no complete packet remains, so one chunk can yield
-                    // several packets, or none if the frame is still partial.
-                    decodedBytes = EnapiHelper.DecodePacket(ResponseBuffer);
+                    Logger.Info($"Appending {data.Length} bytes to the buffer...");
+                    ResponseBuffer.Write(data, 0, data.Length);
+                    Logger.Info($"ResponseBuffer now has {ResponseBuffer.Length} bytes;");
+                    Logger.Debug($"--> {ResponseBuffer.ToArray().ByteArrayToHexString(0, "0x", " ", "[", "]")}");
 
-                    if (decodedBytes != null &&
-                        decodedBytes.Length > 0)
+                    byte[] decodedBytes = null;
+                    do
                     {
-                        // Raise OnPacketReceivedEvent event
-                        OnPacketReceivedEvent?.Invoke(this, new EnapiProtocolPacketReceivedEventArgs { PacketBytes = decodedBytes });
+                        Logger.Info($"Try to decode a full packet ({ResponseBuffer.Length}) bytes left");
+                        // Decoding repeats until no complete packet remains, so one chunk can yield
+                        // several packets, or none if the frame is still partial.
+                        decodedBytes = EnapiHelper.DecodePacket(ResponseBuffer);
 
-                        // Let's see what we've got...
-                        var dongleCmd = (EnapiDongleCommand)decodedBytes[0];
-                        Logger.Info($"Found decoded packet with dongle cmd; {dongleCmd} consisting of {decodedBytes.Length} bytes ({ResponseBuffer.Length} bytes left in buffer)");
-                        Logger.Debug($"--> {decodedBytes.ByteArrayToHexString(0, "0x", " ", "[", "]")}");
-
-                        try
+                        if (decodedBytes != null &&
+                            decodedBytes.Length > 0)
                         {
-                            switch (dongleCmd)
+                            // Raise OnPacketReceivedEvent event
+                            OnPacketReceivedEvent?.Invoke(this, new EnapiProtocolPacketReceivedEventArgs { PacketBytes = decodedBytes });
+
+                            // Let's see what we've got...
+                            var dongleCmd = (EnapiDongleCommand)decodedBytes[0];
+                            Logger.Info($"Found decoded packet with dongle cmd; {dongleCmd} consisting of {decodedBytes.Length} bytes ({ResponseBuffer.Length} bytes left in buffer)");
+                            Logger.Debug($"--> {decodedBytes.ByteArrayToHexString(0, "0x", " ", "[", "]")}");
+
+                            try
                             {
-                                case EnapiDongleCommand.CMD_NACK:
-                                case EnapiDongleCommand.CMD_ACK:
-                                    ProcessDecodedDongleAnswer(decodedBytes);
-                                    break;
-                                case EnapiDongleCommand.CMD_VERSION_LONG:
-                                case EnapiDongleCommand.CMD_VERSION:
-                                    ProcessDecodedDongleVersion(decodedBytes);
-                                    break;
-                                case EnapiDongleCommand.CMD_DATA:
-                                    ProcessDecodedData(decodedBytes);
-                                    break;
+                                switch (dongleCmd)
+                                {
+                                    case EnapiDongleCommand.CMD_NACK:
+                                    case EnapiDongleCommand.CMD_ACK:
+                                        ProcessDecodedDongleAnswer(decodedBytes);
+                                        break;
+                                    case EnapiDongleCommand.CMD_VERSION_LONG:
+                                    case EnapiDongleCommand.CMD_VERSION:
+                                        ProcessDecodedDongleVersion(decodedBytes);
+                                        break;
+                                    case EnapiDongleCommand.CMD_DATA:
+                                        ProcessDecodedData(decodedBytes);
+                                        break;
+                                }
+                            }
+                            catch (Exception e)
+                            {
+                                Logger.Warn($"Opps... processing of decoded packet failed: {e.Message}");
                             }
                         }
-                        catch (Exception e)
-                        {
-                            Logger.Warn($"Opps... processing of decoded packet failed: {e.Message}");
-                        }
                     }
+                    while (decodedBytes != null);
                 }
-                while (decodedBytes != null);
-            }
-
             }
             finally
             {
-            Logger.Info($"Releasing semaphore -- we're done...");
-            ProcessingReceivedData.Release();
-            Logger.Info($"Semaphore released!");
+                Logger.Info($"Releasing semaphore -- we're done...");
+                ProcessingReceivedData.Release();
+                Logger.Info($"Semaphore released!");
             }
         }
 
