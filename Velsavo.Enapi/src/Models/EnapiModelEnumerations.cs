@@ -27,9 +27,9 @@ namespace Velsavo.Enapi.Models
     /// </summary>
     public enum EnapiUartOutputMode : byte
     {
-        [System.ComponentModel.Description("UART mode (v1.1)")]
+        [System.ComponentModel.Description("UART mode")]
         UartMode = 0,
-        [System.ComponentModel.Description("M-Bus UART mode")]
+        [System.ComponentModel.Description("M-Bus UART mode (v1.1)")]
         MbusUartMode = 1,
         [System.ComponentModel.Description("Wave UART mode")]
         WaveUartMode = 2,

@@ -38,7 +38,7 @@ namespace Velsavo.Applications.Configurator
             {
                 // Without MbusMode write support, the mode is taken from the current repeater
                 // (or kept at the default when there is none) rather than from the form.
-                repeater.MbusMode = CurrentRepeater != null ? CurrentRepeater.MbusMode : repeater.MbusMode;
+                repeater.MbusMode = CurrentRepeater?.MbusMode ?? repeater.MbusMode;
             }
             else
             {
