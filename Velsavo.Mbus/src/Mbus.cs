@@ -114,28 +114,32 @@ namespace Velsavo.Mbus
         /// </summary>
         public void ProcessReceivedData(byte[] dataBytes)
         {
-            // The semaphore is released only at the end of the method; an exception thrown while
-            // decoding would leave it held and block every later call.
+            // The semaphore is released in finally, so an exception thrown while decoding doesn't
+            // block later calls.
             ProcessingReceivedData.WaitOne();
-
-            if (dataBytes != null && dataBytes.Length > 0)
+            try
             {
-                ResponseBuffer.Write(dataBytes, 0, dataBytes.Length);
-
-                byte[] packetBytes = null;
-                do
+                if (dataBytes != null && dataBytes.Length > 0)
                 {
-                    // The loop keeps running while DecodePacket returns an empty array and stops
-                    // only when it returns null.
-                    packetBytes = MbusHelper.DecodePacket(ResponseBuffer);
-                    if (packetBytes != null && packetBytes.Length > 0)
-                    {
-                        ProcessDecodedPacket(packetBytes);
-                    }
-                } while (packetBytes != null);
-            }
+                    ResponseBuffer.Write(dataBytes, 0, dataBytes.Length);
 
-            ProcessingReceivedData.Release();
+                    byte[] packetBytes = null;
+                    do
+                    {
+                        // The loop keeps running while DecodePacket returns an empty array and stops
+                        // only when it returns null.
+                        packetBytes = MbusHelper.DecodePacket(ResponseBuffer);
+                        if (packetBytes != null && packetBytes.Length > 0)
+                        {
+                            ProcessDecodedPacket(packetBytes);
+                        }
+                    } while (packetBytes != null);
+                }
+            }
+            finally
+            {
+                ProcessingReceivedData.Release();
+            }
         }
 
         /// <summary>

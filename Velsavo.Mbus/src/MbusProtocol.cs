@@ -315,53 +315,57 @@ namespace Velsavo.Mbus
             /// Ensure this code can only have one entry at the time...
             ProcessingReceivedData.WaitOne();
             Logger.Info("Entered semaphore safe-zone!");
-
-            // Empty or null chunks skip decoding entirely but still pass through the semaphore
-            // release.
-            if (data != null && data.Length > 0)
+            try
             {
-                Logger.Info("Appending " + data.Length + " bytes to the buffer...");
-
-                // Store the bytes in our buffer
-                this.ResponseBuffer.Write(data, 0, data.Length);
-
-                Logger.Info("ResponseBuffernow has " + this.ResponseBuffer.Length + " bytes;");
-                Logger.Debug("--> " + ByteHelper.ByteArrayToHexString(this.ResponseBuffer.ToArray(), 0, "0x", " ", "[", "]"));
-
-                // While we've got complete packets in the buffer - keep looping...
-                byte[] packetBytes = null;
-                do
+                // Empty or null chunks skip decoding entirely but still pass through the semaphore
+                // release.
+                if (data != null && data.Length > 0)
                 {
-                    Logger.Info("Try to decode a full packet (" + this.ResponseBuffer.Length + ") bytes left");
+                    Logger.Info("Appending " + data.Length + " bytes to the buffer...");
 
-                    // Decode the packet
-                    packetBytes = MbusHelper.DecodePacket(this.ResponseBuffer);
-                    // A non-null but empty result neither raises events nor ends the loop, so it
-                    // must also remove bytes from the buffer to avoid spinning.
-                    if (packetBytes != null && packetBytes.Length > 0)
+                    // Store the bytes in our buffer
+                    this.ResponseBuffer.Write(data, 0, data.Length);
+
+                    Logger.Info("ResponseBuffernow has " + this.ResponseBuffer.Length + " bytes;");
+                    Logger.Debug("--> " + ByteHelper.ByteArrayToHexString(this.ResponseBuffer.ToArray(), 0, "0x", " ", "[", "]"));
+
+                    // While we've got complete packets in the buffer - keep looping...
+                    byte[] packetBytes = null;
+                    do
                     {
-                        // Log the packet
-                        this.OnPacketReceivedEvent?.Invoke(this, new MbusProtocolPacketReceivedEventArgs
+                        Logger.Info("Try to decode a full packet (" + this.ResponseBuffer.Length + ") bytes left");
+
+                        // Decode the packet
+                        packetBytes = MbusHelper.DecodePacket(this.ResponseBuffer);
+                        // A non-null but empty result neither raises events nor ends the loop, so it
+                        // must also remove bytes from the buffer to avoid spinning.
+                        if (packetBytes != null && packetBytes.Length > 0)
                         {
-                            PacketBytes = packetBytes
-                        });
+                            // Log the packet
+                            this.OnPacketReceivedEvent?.Invoke(this, new MbusProtocolPacketReceivedEventArgs
+                            {
+                                PacketBytes = packetBytes
+                            });
 
-                        Logger.Info("Found decoded packet consisting of " + packetBytes.Length + " bytes (" + this.ResponseBuffer.Length + " bytes left in buffer)");
-                        Logger.Debug("--> " + ByteHelper.ByteArrayToHexString(packetBytes, 0, "0x", " ", "[", "]"));
+                            Logger.Info("Found decoded packet consisting of " + packetBytes.Length + " bytes (" + this.ResponseBuffer.Length + " bytes left in buffer)");
+                            Logger.Debug("--> " + ByteHelper.ByteArrayToHexString(packetBytes, 0, "0x", " ", "[", "]"));
 
-                        // Analyze the packet
-                        ProcessDecodedData(packetBytes);
+                            // Analyze the packet
+                            ProcessDecodedData(packetBytes);
+                        }
                     }
+                    while (packetBytes != null);
                 }
-                while (packetBytes != null);
             }
+            finally
+            {
+                Logger.Info("Releasing semaphore -- we're done...");
 
-            Logger.Info("Releasing semaphore -- we're done...");
+                // Don't forget to release...
+                ProcessingReceivedData.Release();
 
-            // Don't forget to release...
-            ProcessingReceivedData.Release();
-
-            Logger.Info("Semaphore released!");
+                Logger.Info("Semaphore released!");
+            }
         }
 
         /// <summary>
