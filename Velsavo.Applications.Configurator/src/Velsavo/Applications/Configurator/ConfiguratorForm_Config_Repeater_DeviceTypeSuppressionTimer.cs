@@ -76,7 +76,7 @@ namespace Velsavo.Applications.Configurator
 
                                     // Each used mapping is handed to the UI thread on its own, so
                                     // rows appear while the fetch is still running.
-                                    bgwConfigRepeaterDeviceTypeSuppressionTimersGetAll.ReportProgress(Convert.ToInt32(percent), new[] { mapping });
+                                    bgwConfigRepeaterDeviceTypeSuppressionTimersGetAll.ReportProgress(percent, new[] { mapping });
                                 }
                             }
                         }
