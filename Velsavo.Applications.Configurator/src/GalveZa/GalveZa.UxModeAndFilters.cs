@@ -646,11 +646,6 @@ namespace GalveZa
 
             if (!FileLoggerEnabled)
             {
-                this.btnBrowse.Enabled = false;
-                this.logfile_textbox.Enabled = false;
-                this.chkLogToFile.Enabled = false;
-
-                FileLoggerEnabled = true;
                 // The file is opened for append and a header row of all fragment names, separated
                 // by semicolons, is written each time logging starts. A file that is reused will
                 // therefore contain repeated header rows.
@@ -669,16 +664,16 @@ namespace GalveZa
                 }
                 catch (Exception exception)
                 {
-                    this.btnBrowse.Enabled = true;
-                    this.logfile_textbox.Enabled = true;
-                    this.chkLogToFile.Enabled = true;
-
-                    FileLoggerEnabled = false;
                     Logger.Error("Failed to open log file", exception);
                     showErrorDialog("Could not write log file", exception);
                     return;
                 }
 
+                this.btnBrowse.Enabled = false;
+                this.logfile_textbox.Enabled = false;
+                this.chkLogToFile.Enabled = false;
+
+                FileLoggerEnabled = true;
                 this.btnStartLogging.Text = "Stop logging";
             }
             else

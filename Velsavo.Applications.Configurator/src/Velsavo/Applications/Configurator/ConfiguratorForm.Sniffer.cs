@@ -279,10 +279,6 @@ namespace Velsavo.Applications.Configurator
             // running and a target file has been chosen; otherwise the click stops it.
             if (FileLoggerEnabled == false && !string.IsNullOrEmpty(FileToLog))
             {
-                btnBrowse.Enabled = false;
-                logfile_textbox.Enabled = false;
-                chkLogToFile.Enabled = false;
-                FileLoggerEnabled = true;
                 // The file is opened in append mode, so every start writes a new header line after
                 // any existing content. A file that can't be written leaves logging stopped.
                 try
@@ -300,14 +296,14 @@ namespace Velsavo.Applications.Configurator
                 }
                 catch (Exception ex)
                 {
-                    btnBrowse.Enabled = true;
-                    logfile_textbox.Enabled = true;
-                    chkLogToFile.Enabled = true;
-                    FileLoggerEnabled = false;
                     Logger.Error("Failed to open log file", ex);
                     showErrorDialog(Velsavo.Applications.Configurator.Resources.Configurator.Error, ex);
                     return;
                 }
+                btnBrowse.Enabled = false;
+                logfile_textbox.Enabled = false;
+                chkLogToFile.Enabled = false;
+                FileLoggerEnabled = true;
                 btnStartLogging.Text = Velsavo.Applications.Configurator.Resources.Configurator.StopLogging;
             }
             else
