@@ -472,6 +472,9 @@ namespace Velsavo.Tests
                 OpenForm(DeviceKind.Repeater);
                 device.Values[Device.Cmd(B.ENAPI_MIN_RSSI).ToString()] = new byte[] { 0x4D };
                 Get<TextBox>("txtCustomControlDeviceId").Text = device.Id;
+                // Text that is not hex shows why beside the box.
+                Get<TextBox>("txtCustomControlRequestCommand").Text = "4G";
+                Assert.StartsWith("Invalid argument", Get<Label>("lblCustomControlRequestIdentifiedCommand").Text);
                 Get<TextBox>("txtCustomControlRequestCommand").Text = ((byte)B.ENAPI_MIN_RSSI).ToString("X2");
                 Click("btnCustomControlSendRequest_Click");
                 var payload = Get<TextBox>("txtCustomControlResultReceivedPayload");

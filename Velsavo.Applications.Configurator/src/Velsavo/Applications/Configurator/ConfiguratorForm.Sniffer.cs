@@ -475,10 +475,10 @@ namespace Velsavo.Applications.Configurator
                 label.Text = $"Invalid argument: {exc.Message}";
                 label.ForeColor = Color.Red;
                 label.Visible = true;
+                return;
             }
-            // After a parse failure commandBytes is still null, and Create is called with it
-            // anyway. Version 0 and hardware id 0 are passed so the command is identified without
-            // any device context.
+            // Version 0 and hardware id 0 are passed so the command is identified without any
+            // device context.
             EnapiCommand cmd = EnapiCommand.Create(commandBytes, /*Unknown version*/0, /*Any HWID*/0);
             if (cmd != null)
             {
