@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Threading.Tasks;
 using Velsavo.DeviceStandIn;
 using Velsavo.Dongle;
@@ -147,6 +148,30 @@ namespace Velsavo.Tests
             Assert.Equal(8, bridge.Value(EnapiBaseCommand.ENAPI_START_TIME).Length);   // weekly repetition too
             Assert.Equal((byte?)2, (await dongle.GetStartTime()).RepeatWeekly);
             Assert.Equal(12, dongle.Version.Version);                                  // the dongle's own
+        }
+
+        /// <summary>Holds what is posted to it until the test runs it.</summary>
+        private class HeldContext : SynchronizationContext
+        {
+            public readonly List<Action> Held = new List<Action>();
+            public override void Post(SendOrPostCallback d, object state) => Held.Add(() => d(state));
+        }
+
+        [Fact]
+        public async Task AckArrivingOnceTheWaitHasBegunIsKept()
+        {
+            var (dongle, transport) = await Connected();
+            // The ACK comes in while AwaitAck yields, before it blocks on the wait.
+            var outer = SynchronizationContext.Current;
+            var held = new HeldContext();
+            SynchronizationContext.SetSynchronizationContext(held);
+            Task<bool> ack;
+            try { ack = dongle.AwaitAck(1_000); }
+            finally { SynchronizationContext.SetSynchronizationContext(outer); }
+            transport.Push(new byte[] { 0x11, 0x02 });
+            var rest = Task.Run(Assert.Single(held.Held));
+            Assert.True(await ack);
+            await rest;
         }
 
         [Fact]

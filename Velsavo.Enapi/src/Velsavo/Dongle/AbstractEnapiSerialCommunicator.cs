@@ -243,6 +243,10 @@ namespace Velsavo.Dongle
 
         public async Task<bool> AwaitAck(uint timeoutMillis = 1_000)
         {
+            // Reset drops any signal left from an earlier ACK or NACK; it comes before the flag is
+            // set, so an answer that arrives once the flag is set is kept for the wait.
+            AckNackResponseReceived.Reset();
+
             AwaitingAckNack = true;
 
             bool receivedAck = false;
@@ -250,10 +254,6 @@ namespace Velsavo.Dongle
             // Yield lets the caller continue before the blocking wait, which holds a thread for up
             // to the timeout.
             await Task.Yield();
-
-            // Reset drops any signal left from an earlier ACK or NACK; one arriving between the
-            // flag being set and this line is lost and the wait times out.
-            AckNackResponseReceived.Reset();
 
             bool waitTimedout = !AckNackResponseReceived.WaitOne(TimeSpan.FromMilliseconds(timeoutMillis));
 
