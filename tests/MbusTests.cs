@@ -2,10 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Security.Cryptography;
+using System.Threading.Tasks;
 using Velsavo.Mbus;
 using Velsavo.Mbus.Models;
 using Velsavo.Mbus.Models.Datarecords;
 using Velsavo.Mbus.Models.Objects;
+using Velsavo.Serial;
 using Xunit;
 
 namespace Velsavo.Tests
@@ -66,6 +68,20 @@ namespace Velsavo.Tests
             Assert.Equal(45.5, sensor.Humidity.Value, 3);
             Assert.Equal((ushort)3300, sensor.Voltage);
             Assert.True(sensor.Validate());
+        }
+
+        [Fact]
+        public void TelegramWithoutTransportHeaderIsPassedOnEachTime()
+        {
+            // CI 78h: no transport header, then one temperature record.
+            var link = new MbusLinkHeader { PacketLength = 14, ControlField = 0x44, ManufacturerCode = "VLS", IdentificationNumber = "12345678", Version = 1, DeviceType = MbusDeviceType.ROOM_SENSOR };
+            var packet = MbusHelper.EncodeLinkHeader(link).Concat(new byte[] { 0x78, 0x02, 0x65, 0x66, 0x08 }).ToArray();
+            var received = 0;
+            var packetizer = new WmbusPacketizer();
+            packetizer.OnReceivedPacketEvent += (s, e) => received++;
+            packetizer.ProcessPacket(packet);
+            packetizer.ProcessPacket(packet);
+            Assert.Equal(2, received);
         }
 
         [Fact]
@@ -132,6 +148,24 @@ namespace Velsavo.Tests
             Assert.Empty(received);
             packetizer.ProcessReceivedData(WiredFrame());
             Assert.Single(received);
+        }
+
+        private class TwoPortTransport : AbstractSerialTransport
+        {
+            public readonly List<string> Opened = new List<string>();
+            public override Task<string[]> GetAllPortNames() => Task.FromResult(new[] { "/dev/ttyA", "/dev/ttyB" });
+            public override Task<bool> SetupTransport(SerialConfiguration configuration) { Opened.Add(configuration.PortName); return Task.FromResult(true); }
+            public override Task<bool> WriteTransportData(byte[] data) => Task.FromResult(true);
+        }
+
+        [Fact]
+        public async Task AutoDetectKeepsTheFirstPortThatOpens()
+        {
+            var transport = new TwoPortTransport();
+            var config = new SerialConfiguration(SerialConfiguration.AUTO_DETECT);
+            Assert.True(await new MbusCommunicator(transport).Connect(config));
+            Assert.Equal(new[] { "/dev/ttyA" }, transport.Opened);
+            Assert.Equal("/dev/ttyA", config.PortName);
         }
 
         [Fact]

@@ -649,13 +649,13 @@ namespace Velsavo.Mbus
 
             /// <summary>
             /// Uses Equals, not CompareTo, so two headers match only if Equals says so; a null
-            /// stored header throws here.
+            /// stored header (a packet without one) matches nothing.
             /// </summary>
             internal bool HasReceivedPacket(MbusTransportHeader transportHeader)
             {
                 foreach (ReceivedPacket receivedPacket in ReceivedPackets)
                 {
-                    if (receivedPacket.TransportHeader.Equals(transportHeader))
+                    if (receivedPacket.TransportHeader?.Equals(transportHeader) == true)
                     {
                         return true;
                     }

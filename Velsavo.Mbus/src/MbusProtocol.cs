@@ -137,8 +137,7 @@ namespace Velsavo.Mbus
                     // Set the port name in our config
                     config.PortName = portNameThatIsAvailable;
 
-                    // The loop does not stop on success; every port that opens adds the receive
-                    // handler again, so several successes hook it more than once.
+                    // The loop stops at the first port that opens, so the handler is hooked once.
                     try
                     {
                         // Attempt to open the transport using the supplied config
@@ -151,6 +150,7 @@ namespace Velsavo.Mbus
                             this.Transport.OnReceivedTransportData += Transport_ReceivedTransportData;
 
                             this.Connected = true;
+                            break;
                         }
                     }
                     catch (Exception exception)
