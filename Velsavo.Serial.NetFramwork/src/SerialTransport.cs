@@ -96,22 +96,29 @@ namespace Velsavo.Serial.NetFramwork {
         }
 
         private void SerialTransport_DataReceived(object sender, SerialDataReceivedEventArgs e) {
-            if (!Port.IsOpen) { Logger.Warn("Ignored serial data -- port is NOT open"); return; }
+            // The port that raised the event is read, not the field, which CleanupTransport may
+            // clear meanwhile.
+            var port = (SerialPort)sender;
+            if (!port.IsOpen) { Logger.Warn("Ignored serial data -- port is NOT open"); return; }
             // SerialPort raises DataReceived on a secondary thread. The semaphore lets only one
             // handler drain the port at a time, so blocks are passed on in arrival order.
             ReadPortData.WaitOne();
-            MemoryStream tempStream = new MemoryStream();
-            // Drains every buffered byte so one combined block is handed on. If nothing is
-            // buffered, an empty array is passed on.
-            while (Port.IsOpen && Port.BytesToRead > 0)
-            {
-                int count = Port.BytesToRead;
-                byte[] data = new byte[count];
-                Port.Read(data, 0, count);
-                tempStream.Write(data, 0, count);
+            try {
+                MemoryStream tempStream = new MemoryStream();
+                // Drains every buffered byte so one combined block is handed on. If nothing is
+                // buffered, an empty array is passed on.
+                while (port.IsOpen && port.BytesToRead > 0)
+                {
+                    int count = port.BytesToRead;
+                    byte[] data = new byte[count];
+                    // Only the bytes that Read returns are handed on.
+                    int read = port.Read(data, 0, count);
+                    tempStream.Write(data, 0, read);
+                }
+                ReceivedTransportData(tempStream.ToArray());
+            } finally {
+                ReadPortData.Release();
             }
-            ReceivedTransportData(tempStream.ToArray());
-            ReadPortData.Release();
         }
 
         private void MonoReadLoop(object state) {
